@@ -1,0 +1,120 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+/// <summary>
+/// Casts a ray through the UI crosshair and damages whatever Fish it strikes, on a fixed interval.
+/// </summary>
+public class FishAttack : MonoBehaviour
+{
+    public Fish fish = null;
+    public float targetCrossbarRadius = 5;
+    public float attackPerSecond = 1;
+    public float attackDamage = 1;
+    public Camera worldCam;
+    public Camera uiCam;
+    public Transform uiTargetCrossbar;
+    public UIRoot uiRoot;
+    public UILabel debugCrossbar;
+    public LineRenderer debugLineRenderer;
+    Vector2 lastTourchPoint = Vector2.zero;
+    Vector3 adjustLocalPos = Vector3.zero;
+
+    void Start()
+    {
+        StartCoroutine(Attack());
+    }
+
+    IEnumerator Attack()
+    {
+        Vector3 worldPos = Vector3.zero;
+        Vector2 worldPos2 = Vector2.zero;
+        Vector2 targetCrossbarPos = Vector2.zero;
+        Transform parent = uiTargetCrossbar.parent;
+        while (true)
+        {
+            // The fish field only gates the attack. The damage goes to whichever Fish the ray hits
+            // first in the array.
+            if (null != fish)
+            {
+                var screenRate = GetScreenRate();
+
+                // NGUI local units are scaled to pixels: screen height 1080 over manualHeight 720
+                // gives 1.5, so local x 100 becomes 150.
+                adjustLocalPos.x = uiTargetCrossbar.localPosition.x * screenRate;
+
+                adjustLocalPos.y = uiTargetCrossbar.localPosition.y * screenRate;
+
+                Ray ray = worldCam.ScreenPointToRay(Util_NGUI.ConvertNGUI2ScreenPoint(adjustLocalPos));
+
+                RaycastHit[] hits = Physics.RaycastAll(ray, float.PositiveInfinity);
+
+                if (hits.Length > 0)
+                {
+                    MonoBehaviour.print("Hits something");
+                    var hitFish = hits[0].transform.gameObject.GetComponent<Fish>();
+
+                    if (null != hitFish)
+                    {
+                        MonoBehaviour.print("Hits A FISH");
+                        hitFish.SetDamage(attackDamage);
+                    }
+                }
+                else
+                {
+                    MonoBehaviour.print("NO Hit something");
+                }
+            }
+
+            // The wait is attackPerSecond seconds, so 0.5 gives two hits per second.
+            yield return new WaitForSeconds(attackPerSecond);
+        }
+    }
+
+    /// <summary>
+    /// Rebuilds the same ray each frame only to feed the optional debug label and line.
+    /// </summary>
+    void Update()
+    {
+        if (Input.touchCount > 0)
+        {
+            lastTourchPoint = Input.touches[0].position;
+        }
+
+        var screenRate = GetScreenRate();
+
+        adjustLocalPos.x = uiTargetCrossbar.localPosition.x * screenRate;
+
+        adjustLocalPos.y = uiTargetCrossbar.localPosition.y * screenRate;
+
+        Vector3 newScreenPos = Util_NGUI.ConvertNGUI2ScreenPoint(adjustLocalPos);
+        Ray ray = worldCam.ScreenPointToRay(newScreenPos);
+
+        if (null != debugCrossbar)
+        {
+            debugCrossbar.text = string.Format("Target : Local({0}) ScreenPos({1}) Screen({3},{4}) multiplier({5}/{6}={2}) TouchPos({7})", adjustLocalPos.ToString(), newScreenPos.ToString(), screenRate, Screen.width, Screen.height, uiRoot.manualHeight, Screen.height, lastTourchPoint.ToString());
+        }
+        if (null != debugLineRenderer)
+        {
+            debugLineRenderer.SetPosition(0, ray.origin);
+            debugLineRenderer.SetPosition(1, ray.origin + ray.direction * 100.0f);
+        }
+    }
+
+    public static Vector3 NguiPositionToScreenPosition(Vector3 nguiPosition)
+    {
+        float screenWidthHalf = Screen.width * 0.5f;
+        float screenHeightHalf = Screen.height * 0.5f;
+
+        // The divide and multiply cancel, leaving the position shifted by half the screen: x 0 on
+        // a 1920-wide screen gives 960.
+        var result = new Vector3((nguiPosition.x + screenWidthHalf) / Screen.width * Screen.width, (nguiPosition.y + screenHeightHalf) / Screen.height * Screen.height, 0);
+        return result;
+    }
+
+    public float GetScreenRate()
+    {
+        // Falls back to 1 when no UIRoot is assigned.
+        return null != uiRoot ? (float)Screen.height / (float)uiRoot.manualHeight : 1.0f;
+    }
+}
