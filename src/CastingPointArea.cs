@@ -59,6 +59,7 @@ public class CastingPointArea : MonoBehaviour {
 				areaList[i] = new Area(castingPointBox.transform.position.x, castingPointBox.transform.position.z, castingPointBox.size.x, castingPointBox.size.y);
 			}
 		}		
+		this.caclulatedArea = true;
 	}
 
 	/// <summary>

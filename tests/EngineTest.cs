@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Base of every test: a fresh player (no objects, clock at zero), its own persistent-data
+/// folder, and the log lines the scripts write.
+/// </summary>
+public abstract class EngineTest : IDisposable
+{
+    protected readonly List<string> Logs = new List<string>();
+    protected readonly string DataPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+
+    protected EngineTest()
+    {
+        PlayerLoop.Reset();
+        Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", DataPath);
+        Application.logMessageReceived += OnLog;
+    }
+
+    void OnLog(string message, string stack, LogType type)
+    {
+        lock (Logs)
+            Logs.Add(type + ": " + message);
+    }
+
+    protected bool Logged(string text)
+    {
+        lock (Logs)
+            return Logs.Exists(l => l.Contains(text));
+    }
+
+    protected static void Until(Func<bool> condition)
+    {
+        Assert.True(PlayerLoop.RunUntil(condition, 10f), "timed out");
+    }
+
+    public virtual void Dispose()
+    {
+        Application.logMessageReceived -= OnLog;
+        PlayerLoop.Reset();
+    }
+}
