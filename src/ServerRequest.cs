@@ -1,0 +1,29 @@
+using System.Collections;
+
+/// <summary>
+/// A request a coroutine sends and waits for: fill req, yield return Send(), then read res when
+/// IsSuccess().
+/// </summary>
+public class ServerRequest<Req, Res>
+	where Req : Delta.Protocol.ReqHeader, new()
+	where Res : class
+{
+	public Req req = new Req();
+	public Res res;
+	public int returnCode = Delta.Net.Connection.CodeNoAnswer;
+	public bool openErrorMsgBoxWhenReqFailed;
+
+	public IEnumerator Send()
+	{
+		return Delta.Net.Connection.Send<Res>(req, (code, answer) =>
+		{
+			returnCode = code;
+			res = answer;
+		});
+	}
+
+	public bool IsSuccess()
+	{
+		return returnCode == 0 && res != null;
+	}
+}

@@ -1,0 +1,109 @@
+// Stand-in for the game server: an HTTP server on 127.0.0.1 holding one player's state, seeded
+// from a JSON file. Each action the game posts to /<Action> is answered from that state and the
+// request as {"ReturnCode": code, "Response": {...}}; an action it does not know gets code 404.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+public class GameServer : IDisposable
+{
+    public const int UnknownAction = 404;
+
+    readonly HttpListener listener = new HttpListener();
+    readonly Dictionary<string, Func<JObject, JToken>> actions = new Dictionary<string, Func<JObject, JToken>>();
+
+    /// <summary>The player's state; tests may read it, under a lock on it.</summary>
+    public readonly JObject State;
+
+    public string Url { get; private set; }
+
+    /// <summary>An answer with a failing return code.</summary>
+    public class Refusal : Exception
+    {
+        public readonly int Code;
+
+        public Refusal(int code, string message) : base(message)
+        {
+            Code = code;
+        }
+    }
+
+    public GameServer(string seedFile)
+    {
+        State = JObject.Parse(File.ReadAllText(seedFile));
+        actions["AliveCheck"] = req => new JObject();
+        actions["ItemInfo"] = req => new JObject { ["Items"] = State["Items"], ["bagSlotInfo"] = State["BagSlotInfo"] };
+        actions["SetOption"] = SetOption;
+    }
+
+    /// <summary>Keeps each option sent (null ones stay as they were) and answers all four.</summary>
+    JToken SetOption(JObject req)
+    {
+        JObject options = (JObject)State["Options"];
+        foreach (JProperty p in req.Properties())
+        {
+            if (p.Value.Type != JTokenType.Null)
+                options[p.Name] = p.Value;
+        }
+        return new JObject { ["showProfile"] = options["showProfile"], ["isNotiPush"] = options["isNotiPush"], ["isNotiAds"] = options["isNotiAds"], ["isNotiNightAds"] = options["isNotiNightAds"] };
+    }
+
+    public static long Now()
+    {
+        return DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+    }
+
+    public void Start(int port)
+    {
+        Url = "http://127.0.0.1:" + port + "/";
+        listener.Prefixes.Add(Url);
+        listener.Start();
+        Task.Run(Serve);
+    }
+
+    async Task Serve()
+    {
+        while (listener.IsListening)
+        {
+            HttpListenerContext context;
+            try { context = await listener.GetContextAsync(); }
+            catch (Exception) { return; }
+            string action = context.Request.Url.AbsolutePath.Trim('/');
+            JObject answer = new JObject();
+            try
+            {
+                JObject req = JObject.Parse(new StreamReader(context.Request.InputStream).ReadToEnd());
+                if (!actions.TryGetValue(action, out var handle))
+                    throw new Refusal(UnknownAction, "unknown action " + action);
+                lock (State)
+                    answer["Response"] = handle(req);
+                answer["ReturnCode"] = 0;
+            }
+            catch (Refusal r)
+            {
+                answer["ReturnCode"] = r.Code;
+                answer["Message"] = r.Message;
+            }
+            catch (Exception e) when (e is JsonException || e is InvalidCastException || e is NullReferenceException)
+            {
+                answer["ReturnCode"] = 400;
+                answer["Message"] = e.Message;
+            }
+            Console.WriteLine("[GameServer] " + action + " -> " + answer["ReturnCode"]);
+            byte[] bytes = Encoding.UTF8.GetBytes(answer.ToString(Formatting.None));
+            context.Response.ContentType = "application/json";
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+    }
+
+    public void Dispose()
+    {
+        listener.Close();
+    }
+}
