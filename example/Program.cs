@@ -1,14 +1,17 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// The start: does what the Unity player would. It starts the player loop, builds the scene's
-/// root objects, runs frames and passes on what the player does, read a line at a time from
-/// standard input:
-///   press CAPTION   presses a GUI button      wait SECONDS   lets game time pass
-///   quit            stops
-/// Everything the scripts log is printed.
+/// The start: does what the Unity player would. It starts the player loop, builds the lobby
+/// scene's root objects (and the HTTP test screen), runs frames and passes on what the player
+/// does, read a line at a time from standard input:
+///   tap PATH        taps an object (SendMessage "OnClick"), e.g. tap Lobby/CatcherButton
+///   press CAPTION   presses a GUI button       wait SECONDS   lets game time pass
+///   show            prints what the screens show                quit   stops
+/// Everything the scripts log is printed. The game server is the one the setting names
+/// (src/Resources/ServerSetting.json).
 /// </summary>
 public static class Program
 {
@@ -17,9 +20,10 @@ public static class Program
         Dictionary<string, string> options = Options(args);
         Application.logMessageReceived += (message, stack, type) => Console.WriteLine("[" + type + "] " + message);
 
-        string address = Get(options, "--address", "http://127.0.0.1:8710/");
+        string address = Get(options, "--address", Delta.Net.Connection.Servers["Game"]);
         Scene.BuildHttpTestScreen(address, Get(options, "--urls", "login,userinfo,iteminfo").Split(','), Get(options, "--web-test", address));
-        PlayerLoop.RunFrames(2);
+        Scene.BuildLobby();
+        Settle();
 
         string line;
         while ((line = Console.ReadLine()) != null)
@@ -28,22 +32,71 @@ public static class Program
             Console.WriteLine("> " + line);
             if (line == "quit")
                 break;
-            if (line.StartsWith("press "))
-            {
+            if (line == "show")
+                Show();
+            else if (line.StartsWith("tap "))
+                Tap(line.Substring(4));
+            else if (line.StartsWith("press "))
                 GUI.Press(line.Substring(6));
-                PlayerLoop.RunUntil(() => false, 1f);
-            }
             else if (line.StartsWith("wait "))
-            {
-                float until = Time.time + float.Parse(line.Substring(5));
-                PlayerLoop.RunUntil(() => Time.time >= until, 60f);
-            }
+                Wait(float.Parse(line.Substring(5)));
             else if (line.Length > 0)
-            {
                 Console.WriteLine("unknown command: " + line);
-            }
+            Settle();
         }
         return 0;
+    }
+
+    /// <summary>Runs frames for a second of real time, so answers from the network arrive.</summary>
+    static void Settle()
+    {
+        PlayerLoop.RunUntil(() => false, 1f);
+    }
+
+    static void Wait(float seconds)
+    {
+        float until = Time.time + seconds;
+        PlayerLoop.RunUntil(() => Time.time >= until, 60f);
+    }
+
+    static void Tap(string path)
+    {
+        GameObject go = GameObject.Find(path);
+        if (go == null)
+            Console.WriteLine("nothing to tap at " + path);
+        else
+            go.SendMessage("OnClick");
+    }
+
+    /// <summary>Prints the active objects, each with the text, sprite or picture it shows.</summary>
+    static void Show()
+    {
+        foreach (GameObject root in Roots())
+            Show(root.transform, "");
+    }
+
+    static IEnumerable<GameObject> Roots()
+    {
+        return UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null).Select(t => t.gameObject);
+    }
+
+    static void Show(Transform t, string indent)
+    {
+        if (!t.gameObject.activeSelf)
+            return;
+        string shown = "";
+        UILabel label = t.GetComponent<UILabel>();
+        if (label != null)
+            shown += " \"" + label.text + "\"";
+        UISprite sprite = t.GetComponent<UISprite>();
+        if (sprite != null)
+            shown += " sprite:" + sprite.spriteName;
+        UITexture texture = t.GetComponent<UITexture>();
+        if (texture != null && texture.mainTexture != null)
+            shown += " picture:" + texture.mainTexture.name;
+        Console.WriteLine(indent + t.gameObject.name + shown);
+        for (int i = 0; i < t.childCount; i++)
+            Show(t.GetChild(i), indent + "  ");
     }
 
     static Dictionary<string, string> Options(string[] args)

@@ -110,7 +110,7 @@ public class CatcherDataManager : kSingletonPersistent<CatcherDataManager>
 	IEnumerator cSendCatcherInfo()
 	{
 		// The request waits until the first user info has arrived.
-		while( !Global.Account.firstUserInfoUpdated )
+		while( !Global.account.firstUserInfoUpdated )
 		{
 			yield return null;
 		}

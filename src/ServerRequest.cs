@@ -2,7 +2,7 @@ using System.Collections;
 
 /// <summary>
 /// A request a coroutine sends and waits for: fill req, yield return Send(), then read res when
-/// IsSuccess().
+/// IsSuccess(). With openErrorMsgBoxWhenReqFailed a failure also opens a message popup.
 /// </summary>
 public class ServerRequest<Req, Res>
 	where Req : Delta.Protocol.ReqHeader, new()
@@ -19,6 +19,10 @@ public class ServerRequest<Req, Res>
 		{
 			returnCode = code;
 			res = answer;
+			if (!IsSuccess() && openErrorMsgBoxWhenReqFailed)
+			{
+				UI_PopupManager.sOpenMessagePopup(10016, 10017);
+			}
 		});
 	}
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -18,6 +19,10 @@ public abstract class EngineTest : IDisposable
     protected EngineTest()
     {
         PlayerLoop.Reset();
+        Global.account = new Account();
+        Global.myInventory = new Inventory();
+        ValuePotionManager.trackedEvents.Clear();
+        NewPlayerSession();
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", DataPath);
         Application.logMessageReceived += OnLog;
     }
@@ -26,6 +31,12 @@ public abstract class EngineTest : IDisposable
     {
         lock (Logs)
             Logs.Add(type + ": " + message);
+    }
+
+    /// <summary>Forgets the plain singletons, as a restarted game would.</summary>
+    protected static void NewPlayerSession()
+    {
+        typeof(kSingleton<LobbyNewActiveDataManager>).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
     protected bool Logged(string text)

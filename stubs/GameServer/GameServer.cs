@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading.Tasks;
@@ -39,6 +40,63 @@ public class GameServer : IDisposable
         actions["AliveCheck"] = req => new JObject();
         actions["ItemInfo"] = req => new JObject { ["Items"] = State["Items"], ["bagSlotInfo"] = State["BagSlotInfo"] };
         actions["SetOption"] = SetOption;
+        actions["UserInfo"] = req => new JObject { ["Info"] = State["UserInfo"] };
+        actions["CatcherInfo"] = req => new JObject { ["UpdateUTime"] = State["Catcher"]["UpdateUTime"], ["IntervalSec"] = State["Catcher"]["IntervalSec"], ["List"] = State["Catcher"]["List"] };
+        actions["CatcherGetNew"] = CatcherGetNew;
+
+        // A seeded catcher with "finishIn" started just now and finishes that many seconds from now.
+        foreach (JObject catcher in State["Catcher"]["List"])
+        {
+            if (catcher.Remove("finishIn", out JToken finishIn))
+            {
+                catcher["stTime"] = Now() - 10;
+                catcher["fiTime"] = Now() + (long)finishIn;
+            }
+        }
+    }
+
+    public const int TooEarly = 617, NotVip = 618, NotEnoughCash = 619, NoEmptySlot = 620;
+
+    /// <summary>Fills the empty catcher slots of the type asked for. Normal ones come once an
+    /// interval after the last time (too early: 617) and restart it; VIP ones need a VIP level; cash
+    /// ones cost cash unless free.</summary>
+    JToken CatcherGetNew(JObject req)
+    {
+        JObject catcher = (JObject)State["Catcher"];
+        JObject user = (JObject)State["UserInfo"];
+        int type = (int)req["Type"];
+        bool free = (int)req["IsFree"] != 0;
+        JObject answer = new JObject();
+        if (type == 0)
+        {
+            if (!free && Now() < (long)catcher["UpdateUTime"] + (long)catcher["IntervalSec"])
+                throw new Refusal(TooEarly, "the next catcher comes later");
+            catcher["UpdateUTime"] = Now();
+        }
+        JArray list = (JArray)catcher["List"];
+        JArray added = new JArray();
+        foreach (JObject slot in catcher["Slots"])
+        {
+            if ((int)slot["type"] == type && !list.Any(c => (int)c["idx"] == (int)slot["idx"]))
+                added.Add(new JObject(slot) { ["stTime"] = 0, ["fiTime"] = 0 });
+        }
+        if (type != 0 && added.Count == 0)
+            throw new Refusal(NoEmptySlot, "no empty catcher slot");
+        if (type == 1 && (int)user["VipLevel"] < 1)
+            throw new Refusal(NotVip, "VIP only");
+        if (type > 1 && !free)
+        {
+            int cost = (int)catcher["Cost"][type.ToString()];
+            if ((int)user["Cash"] < cost)
+                throw new Refusal(NotEnoughCash, "not enough cash");
+            user["Cash"] = (int)user["Cash"] - cost;
+            answer["Cash"] = user["Cash"];
+        }
+        foreach (JToken c in added)
+            list.Add(c);
+        answer["UpdateUTime"] = catcher["UpdateUTime"];
+        answer["List"] = added;
+        return answer;
     }
 
     /// <summary>Keeps each option sent (null ones stay as they were) and answers all four.</summary>

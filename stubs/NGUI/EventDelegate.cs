@@ -27,7 +27,7 @@ public class EventDelegate
         if (callback != null)
             callback();
         else if (target)
-            target.gameObject.SendMessage(methodName);
+            Messages.Call(target, methodName, null);
     }
 
     public static void Execute(List<EventDelegate> list)

@@ -62,6 +62,22 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>An active object by name, or by a path from its root ("Root/Child").</summary>
+        public static GameObject Find(string name)
+        {
+            string[] path = name.Trim('/').Split(new[] { '/' }, 2);
+            foreach (GameObject go in PlayerLoop.objects)
+            {
+                if (go.activeInHierarchy && go.name == path[0] && (path.Length == 1 || go.transform.parent == null))
+                {
+                    Transform found = path.Length == 1 ? go.transform : go.transform.Find(path[1]);
+                    if (found != null && found.gameObject.activeInHierarchy)
+                        return found.gameObject;
+                }
+            }
+            return null;
+        }
+
         public T AddComponent<T>() where T : Component
         {
             return (T)AddComponent(typeof(T));

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: UnityEngine.Object, with Unity's null and bool semantics for
 // destroyed objects, Instantiate (prefab placeholders only) and Destroy.
 using System;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -52,6 +53,12 @@ namespace UnityEngine
                 go.DestroyNow();
             else if (obj is Component c && !IsNull(c))
                 c.gameObject.RemoveComponent(c);
+        }
+
+        /// <summary>The components of this type on active objects.</summary>
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            return PlayerLoop.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().ToArray();
         }
 
         public static void DontDestroyOnLoad(Object target)

@@ -1,9 +1,18 @@
+using Newtonsoft.Json;
+
 namespace Delta.Protocol
 {
     /// <summary>
-    /// Carried in server answers; no script reads its fields, so it keeps none.
+    /// One of the player's items: its item table row (TableIndex) and what that row says.
     /// </summary>
     public class Item
     {
+        public uint TableIndex;
+
+        [JsonIgnore]
+        public Table.delta_T_Item.Data itemTableData
+        {
+            get { return kSingletonPersistent<TableManager>.Instance.item.GetData(TableIndex); }
+        }
     }
 }

@@ -1,0 +1,25 @@
+using UnityEngine;
+using Table;
+
+/// <summary>
+/// Holds the game's tables, read from Resources/Table when the manager is made.
+/// </summary>
+public class TableManager : kSingletonPersistent<TableManager>
+{
+	public delta_T_Language language = new delta_T_Language();
+	public delta_T_Item item = new delta_T_Item();
+
+	/// <summary>
+	/// The text with this id, its places filled from args. A missing id gives the id in brackets.
+	/// </summary>
+	public string GetLanguageString(int id, params object[] args)
+	{
+		delta_T_Language.Data data = language.GetData((uint)id);
+		if (data == null)
+		{
+			Debug.LogWarning("No language string " + id);
+			return "[" + id + "]";
+		}
+		return string.Format(data.Text, args);
+	}
+}

@@ -1,0 +1,107 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Keeps the open popups as a stack under this object; the last opened is on top.
+/// </summary>
+public class UI_PopupManager : MonoBehaviour
+{
+	public static UI_PopupManager single;
+
+	public string messagePopupPrefabName = "UI/UI_MessagePopup";
+
+	List<GameObject> popups = new List<GameObject>();
+
+	void Awake()
+	{
+		single = this;
+	}
+
+	void OnDestroy()
+	{
+		if (single == this)
+		{
+			single = null;
+		}
+	}
+
+	/// <summary>
+	/// Opens a popup from its prefab. closeOthers closes the open popups first; hideUnder hides the
+	/// popup below until this one closes.
+	/// </summary>
+	public GameObject Open(string prefabName, bool closeOthers, bool hideUnder)
+	{
+		while (closeOthers && popups.Count > 0)
+		{
+			Close();
+		}
+
+		GameObject popup = ResourcesManager.Instantiate(prefabName);
+		if (null == popup)
+		{
+			return null;
+		}
+
+		if (hideUnder && popups.Count > 0)
+		{
+			UnityHelper.SetActive(popups[popups.Count - 1], false);
+		}
+		popup.transform.SetParent(transform);
+		popup.transform.localScale = Vector3.one;
+		popup.transform.localPosition = Vector3.zero;
+		popups.Add(popup);
+		return popup;
+	}
+
+	/// <summary>
+	/// Closes the top popup and shows the one below again.
+	/// </summary>
+	public void Close()
+	{
+		if (popups.Count == 0)
+		{
+			return;
+		}
+
+		GameObject top = popups[popups.Count - 1];
+		popups.RemoveAt(popups.Count - 1);
+		UnityHelper.DestroyObject(top);
+		if (popups.Count > 0)
+		{
+			UnityHelper.SetActive(popups[popups.Count - 1], true);
+		}
+	}
+
+	public static bool sIsTopPopup<T>() where T : Component
+	{
+		return null != single && single.popups.Count > 0 && null != single.popups[single.popups.Count - 1].GetComponent<T>();
+	}
+
+	public static void sClose()
+	{
+		if (null != single)
+		{
+			single.Close();
+		}
+	}
+
+	/// <summary>
+	/// A message popup with the two language texts and an OK button that closes it.
+	/// </summary>
+	public static UI_MessagePopup sOpenMessagePopup(int titleId, int messageId)
+	{
+		if (null == single)
+		{
+			return null;
+		}
+
+		GameObject popup = single.Open(single.messagePopupPrefabName, false, false);
+		UI_MessagePopup messagePopup = (null != popup) ? popup.GetComponent<UI_MessagePopup>() : null;
+		if (null != messagePopup)
+		{
+			TableManager tables = kSingletonPersistent<TableManager>.Instance;
+			messagePopup.Set(tables.GetLanguageString(titleId), tables.GetLanguageString(messageId));
+		}
+		return messagePopup;
+	}
+}
