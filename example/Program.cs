@@ -23,6 +23,7 @@ public static class Program
         string address = Get(options, "--address", Delta.Net.Connection.Servers["Game"]);
         Scene.BuildHttpTestScreen(address, Get(options, "--urls", "login,userinfo,iteminfo").Split(','), Get(options, "--web-test", address));
         Scene.BuildLobby();
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) => Console.WriteLine("[Scene] " + scene.name + ", stage " + Global.playStageIndex);
         Settle();
 
         string line;

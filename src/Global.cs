@@ -5,4 +5,11 @@ public static class Global
 {
 	public static Account account = new Account();
 	public static Inventory myInventory = new Inventory();
+	public static FishingSlot fishingSlot = new FishingSlot();
+
+	// The last contest tier entered, so the same tier today is a re-entry.
+	public static Delta.Protocol.ContestKey LastContestKey;
+
+	// The stage the play scene opens, chosen in the lobby.
+	public static int playStageIndex;
 }

@@ -1,6 +1,9 @@
 using System;
 using System.Collections;
+using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
+using Table;
 
 /// <summary>
 /// The lobby scene's root. Its start asks the game server for the player's info and items, fills
@@ -19,6 +22,10 @@ public class Lobby : MonoBehaviour
 
 	public NewIcon[] newIcons = new NewIcon[0];
 	public string catcherListPopupPrefabName = "UI/UI_CatcherListPopup";
+	public string contestPopupPrefabName = "UI/UI_Contest_SelectPopup";
+	public string fishBookPopupPrefabName = "UI/UI_FishBookPopup";
+	public string fishBookFishPrefabName = "UI/UI_FishBookFish";
+	public string gamePlaySceneName = "GamePlay";
 
 	void Awake()
 	{
@@ -52,6 +59,7 @@ public class Lobby : MonoBehaviour
 		Global.myInventory.SetItems(itemInfo.res.Items);
 		Global.account.SetUserInfo(userInfo.res.Info);
 		UI_AccountTopInfo.sUpdateMoveToCash(false);
+		UI_AccountTopInfo.sUpdateMoveToGold(false);
 
 		LobbyNewActiveDataManager newActive = kSingleton<LobbyNewActiveDataManager>.Instance;
 		newActive.Init();
@@ -87,5 +95,61 @@ public class Lobby : MonoBehaviour
 		{
 			popup.GetComponent<UI_CatcherListPopup>().Create();
 		}
+	}
+
+	/// <summary>
+	/// The contest button: opens the contest popup with the open contest's tiers (the first
+	/// contest when none is open) and the player's own row of the last contest entered.
+	/// </summary>
+	void OnClick_Contest()
+	{
+		GameObject popup = UI_PopupManager.sOpen(contestPopupPrefabName);
+		if (null == popup)
+		{
+			return;
+		}
+
+		var contests = kSingletonPersistent<TableManager>.Instance.contest.GetValues();
+		delta_T_Contest.Data contest = contests.FirstOrDefault(c => c.ParticipableTodayAndNow()) ?? contests.First();
+		foreach (UI_Contest_UserItem own in popup.GetComponentsInChildren<UI_Contest_UserItem>())
+		{
+			own.SetContestRankInfo(Global.LastContestKey, null, 0, true);
+		}
+		foreach (UI_Contest_SelectPopupItem item in popup.GetComponentsInChildren<UI_Contest_SelectPopupItem>())
+		{
+			item.SetContest(contest);
+		}
+	}
+
+	/// <summary>
+	/// The fish book button: opens the fish book on its first page, a tile for each fish.
+	/// </summary>
+	void OnClick_FishBook()
+	{
+		GameObject popup = UI_PopupManager.sOpen(fishBookPopupPrefabName);
+		if (null == popup)
+		{
+			return;
+		}
+
+		delta_T_FishBook.Data page = kSingletonPersistent<TableManager>.Instance.fishBook.GetValues().First();
+		Transform grid = popup.GetComponentInChildren<UIGrid>().transform;
+		for (int order = 0; order < page.Fishes.Length; ++order)
+		{
+			GameObject tile = ResourcesManager.Instantiate(fishBookFishPrefabName);
+			tile.transform.SetParent(grid);
+			tile.transform.localScale = Vector3.one;
+			tile.transform.localPosition = Vector3.zero;
+			tile.GetComponent<UI_FishBookFish>().SetFishData(page.Idx, order, page.Grades[order], page.Fishes[order]);
+		}
+	}
+
+	/// <summary>
+	/// Leaves the lobby for the play scene, which opens this stage.
+	/// </summary>
+	public void Goto_GamePlay(int stageIndex)
+	{
+		Global.playStageIndex = stageIndex;
+		SceneManager.LoadScene(gamePlaySceneName);
 	}
 }

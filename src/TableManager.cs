@@ -8,6 +8,10 @@ public class TableManager : kSingletonPersistent<TableManager>
 {
 	public delta_T_Language language = new delta_T_Language();
 	public delta_T_Item item = new delta_T_Item();
+	public delta_T_Contest contest = new delta_T_Contest();
+	public delta_T_ContestReward contestReward = new delta_T_ContestReward();
+	public delta_T_Fish fish = new delta_T_Fish();
+	public delta_T_FishBook fishBook = new delta_T_FishBook();
 
 	/// <summary>
 	/// The text with this id, its places filled from args. A missing id gives the id in brackets.

@@ -1,13 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// The lobby's top bar showing the player's money.
+/// The lobby's top bar showing the player's cash and gold.
 /// </summary>
 public class UI_AccountTopInfo : MonoBehaviour
 {
 	static UI_AccountTopInfo single;
 
 	public UILabel cashLabel;
+	public UILabel goldLabel;
 
 	void Awake()
 	{
@@ -22,6 +23,17 @@ public class UI_AccountTopInfo : MonoBehaviour
 		if (null != single)
 		{
 			single.Show(single.cashLabel, Global.account.userInfo.Cash, playEffect);
+		}
+	}
+
+	/// <summary>
+	/// Shows the account's gold; with playEffect the label's tween plays.
+	/// </summary>
+	public static void sUpdateMoveToGold(bool playEffect)
+	{
+		if (null != single)
+		{
+			single.Show(single.goldLabel, Global.account.userInfo.Gold, playEffect);
 		}
 	}
 

@@ -9,6 +9,7 @@ public class UI_PopupManager : MonoBehaviour
 	public static UI_PopupManager single;
 
 	public string messagePopupPrefabName = "UI/UI_MessagePopup";
+	public GameObject loadingCircle;
 
 	List<GameObject> popups = new List<GameObject>();
 
@@ -103,5 +104,62 @@ public class UI_PopupManager : MonoBehaviour
 			messagePopup.Set(tables.GetLanguageString(titleId), tables.GetLanguageString(messageId));
 		}
 		return messagePopup;
+	}
+
+	public static GameObject sOpen(string prefabName)
+	{
+		return (null != single) ? single.Open(prefabName, false, false) : null;
+	}
+
+	/// <summary>
+	/// The message popup with its title; this game's message popup always shows its title.
+	/// </summary>
+	public static UI_MessagePopup sOpenMessagePopupInTitle(int titleId, int messageId)
+	{
+		return sOpenMessagePopup(titleId, messageId);
+	}
+
+	/// <summary>
+	/// Opens a message popup made from the given prefab, to be set by the caller.
+	/// </summary>
+	public static UI_MessagePopup sCreateMessagePopup(string prefabName)
+	{
+		GameObject popup = sOpen(prefabName);
+		return (null != popup) ? popup.GetComponent<UI_MessagePopup>() : null;
+	}
+
+	/// <summary>
+	/// Tells the player how much gold is missing and where to get it.
+	/// </summary>
+	public static UI_MessagePopup sCreateCashToGoldPopup(int needGold)
+	{
+		UI_MessagePopup popup = sCreateMessagePopup(single.messagePopupPrefabName);
+		if (null != popup)
+		{
+			TableManager tables = kSingletonPersistent<TableManager>.Instance;
+			popup.Set(tables.GetLanguageString(29720), tables.GetLanguageString(29721, UIUtility.ToStringWithComma(needGold - Global.account.userInfo.Gold)));
+		}
+		return popup;
+	}
+
+	public static UI_MessagePopup sCreateChargeStaminaContinue()
+	{
+		return sOpenMessagePopup(10016, 29722);
+	}
+
+	public static void sStartLoadingCircle()
+	{
+		if (null != single)
+		{
+			UnityHelper.SetActive(single.loadingCircle, true);
+		}
+	}
+
+	public static void sStopLoadingCircle()
+	{
+		if (null != single)
+		{
+			UnityHelper.SetActive(single.loadingCircle, false);
+		}
 	}
 }

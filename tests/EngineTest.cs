@@ -21,6 +21,8 @@ public abstract class EngineTest : IDisposable
         PlayerLoop.Reset();
         Global.account = new Account();
         Global.myInventory = new Inventory();
+        Global.fishingSlot = new FishingSlot();
+        Global.LastContestKey = null;
         ValuePotionManager.trackedEvents.Clear();
         NewPlayerSession();
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", DataPath);

@@ -20,6 +20,7 @@ namespace Table
 		{
 			public int ItemType;
 			public uint uiID;
+			public string IconName;
 		}
 	}
 }

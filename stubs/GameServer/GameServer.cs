@@ -43,6 +43,9 @@ public class GameServer : IDisposable
         actions["UserInfo"] = req => new JObject { ["Info"] = State["UserInfo"] };
         actions["CatcherInfo"] = req => new JObject { ["UpdateUTime"] = State["Catcher"]["UpdateUTime"], ["IntervalSec"] = State["Catcher"]["IntervalSec"], ["List"] = State["Catcher"]["List"] };
         actions["CatcherGetNew"] = CatcherGetNew;
+        actions["ContestEnter"] = ContestEnter;
+        actions["StageStart"] = StageStart;
+        actions["UserInfoBrief"] = UserInfoBrief;
 
         // A seeded catcher with "finishIn" started just now and finishes that many seconds from now.
         foreach (JObject catcher in State["Catcher"]["List"])
@@ -56,6 +59,47 @@ public class GameServer : IDisposable
     }
 
     public const int TooEarly = 617, NotVip = 618, NotEnoughCash = 619, NoEmptySlot = 620;
+    public const int NoSuchContest = 621, LevelOutOfTier = 622, NotEnoughGold = 623, NoSuchUser = 624;
+
+    /// <summary>Enters a contest tier the player's level is in and whose fee the gold covers. The
+    /// fee is taken when the stage starts; the answer gives the gold as it will then be.</summary>
+    JToken ContestEnter(JObject req)
+    {
+        JObject user = (JObject)State["UserInfo"];
+        JToken contest = State["Contests"][(string)req["tiIndex"]] ?? throw new Refusal(NoSuchContest, "no such contest");
+        int tier = (int)req["ClassOfLevel"];
+        int level = (int)user["Level"];
+        if (tier < 1 || tier > 4 || level < (int)contest["EntryLevel"][tier - 1] || (tier < 4 && level >= (int)contest["EntryLevel"][tier]))
+            throw new Refusal(LevelOutOfTier, "level not in this tier");
+        int fee = (int)contest["EntryFee"][tier - 1];
+        if ((int)user["Gold"] < fee)
+            throw new Refusal(NotEnoughGold, "not enough gold");
+        State["PendingFee"] = fee;
+        DateTime today = DateTime.Now;
+        return new JObject
+        {
+            ["key"] = new JObject { ["Year"] = today.Year, ["Month"] = today.Month, ["Day"] = today.Day, ["tiIndex"] = req["tiIndex"], ["ClassOfLevel"] = tier },
+            ["Gold"] = (int)user["Gold"] - fee,
+        };
+    }
+
+    /// <summary>Starts a stage: takes a pending contest fee and one stamina.</summary>
+    JToken StageStart(JObject req)
+    {
+        JObject user = (JObject)State["UserInfo"];
+        user["Gold"] = (int)user["Gold"] - (int)(State["PendingFee"] ?? 0);
+        State["PendingFee"] = 0;
+        user["Stamina"] = Math.Max(0, (int)user["Stamina"] - 1);
+        return new JObject { ["Stamina"] = user["Stamina"], ["StaminaUTime"] = Now(), ["MyTopFishSize"] = 0 };
+    }
+
+    /// <summary>A player's profile by UID: the player's own or another's.</summary>
+    JToken UserInfoBrief(JObject req)
+    {
+        string uid = (string)req["UID"];
+        JToken user = new[] { State["UserInfo"] }.Concat(State["Users"]).FirstOrDefault(u => (string)u["UID"] == uid) ?? throw new Refusal(NoSuchUser, "no such user");
+        return new JObject { ["Info"] = new JObject { ["UID"] = user["UID"], ["NickName"] = user["NickName"], ["Level"] = user["Level"], ["ProfileImgUrl"] = user["ProfileImgUrl"] } };
+    }
 
     /// <summary>Fills the empty catcher slots of the type asked for. Normal ones come once an
     /// interval after the last time (too early: 617) and restart it; VIP ones need a VIP level; cash

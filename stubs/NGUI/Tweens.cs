@@ -66,3 +66,29 @@ public class TweenPosition : UITweener
         transform.localPosition = new Vector3(Mathf.Lerp(from.x, to.x, t), Mathf.Lerp(from.y, to.y, t), Mathf.Lerp(from.z, to.z, t));
     }
 }
+
+public class TweenColor : UITweener
+{
+    public Color from = Color.white;
+    public Color to = Color.white;
+
+    protected override void Apply(float t)
+    {
+        UIWidget widget = GetComponent<UIWidget>();
+        if (widget != null)
+            widget.color = new Color(Mathf.Lerp(from.r, to.r, t), Mathf.Lerp(from.g, to.g, t), Mathf.Lerp(from.b, to.b, t), Mathf.Lerp(from.a, to.a, t));
+    }
+
+    /// <summary>Tweens the object's widget colour to the given one; a zero duration sets it at once.</summary>
+    public static TweenColor Begin(GameObject go, float duration, Color color)
+    {
+        TweenColor tween = go.GetComponent<TweenColor>() ?? go.AddComponent<TweenColor>();
+        UIWidget widget = go.GetComponent<UIWidget>();
+        tween.from = widget != null ? widget.color : color;
+        tween.to = color;
+        tween.duration = duration;
+        tween.ResetToBeginning();
+        tween.PlayForward();
+        return tween;
+    }
+}

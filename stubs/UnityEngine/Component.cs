@@ -26,6 +26,11 @@ namespace UnityEngine
             return gameObject.GetComponentInChildren<T>();
         }
 
+        public T[] GetComponentsInChildren<T>()
+        {
+            return gameObject.GetComponentsInChildren<T>();
+        }
+
         public void SendMessage(string methodName, object value = null)
         {
             gameObject.SendMessage(methodName, value);

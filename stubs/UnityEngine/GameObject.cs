@@ -104,6 +104,16 @@ namespace UnityEngine
             return components.FirstOrDefault(type.IsInstanceOfType);
         }
 
+        public T[] GetComponentsInChildren<T>()
+        {
+            return GetComponents<T>().Concat(transform.children.SelectMany(c => c.gameObject.GetComponentsInChildren<T>())).ToArray();
+        }
+
+        T[] GetComponents<T>()
+        {
+            return components.OfType<T>().ToArray();
+        }
+
         public T GetComponentInChildren<T>()
         {
             T found = GetComponent<T>();

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: the player loop, driven frame by frame by the start and the
-// tests. A frame runs Start (first frame only), Update, the coroutines, LateUpdate and OnGUI.
+// tests. A frame runs Start (first frame only), Update, the coroutines, LateUpdate and OnGUI, then
+// loads a scene asked for during the frame.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -44,6 +45,7 @@ namespace UnityEngine
             coroutines.RemoveAll(c => !c.Alive);
             Each("LateUpdate");
             Each("OnGUI");
+            SceneManagement.SceneManager.LoadPending();
         }
 
         public static void RunFrames(int count, float deltaTime = DefaultDeltaTime)
@@ -78,6 +80,7 @@ namespace UnityEngine
             coroutines.Clear();
             Time.Reset();
             GUI.Reset();
+            SceneManagement.SceneManager.Reset();
         }
     }
 }

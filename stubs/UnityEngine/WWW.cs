@@ -36,6 +36,9 @@ namespace UnityEngine
 
         public string text { get { return Encoding.UTF8.GetString(bytes); } }
 
+        /// <summary>The answer as a picture, named after the URL.</summary>
+        public Texture2D texture { get { return new Texture2D { name = url }; } }
+
         public Dictionary<string, string> responseHeaders { get; } = new Dictionary<string, string>();
 
         public override bool keepWaiting { get { return !done; } }

@@ -11,5 +11,6 @@ namespace Delta.Protocol
         public int Gold;
         public int Cash;
         public int Stamina;
+        public FishBookInfo[] FishBook = new FishBookInfo[0];
     }
 }
