@@ -48,10 +48,14 @@ public static class Program
         return 0;
     }
 
-    /// <summary>Runs frames for a second of real time, so answers from the network arrive.</summary>
+    /// <summary>Runs a second of frames at the player's pace, so answers from the network arrive.</summary>
     static void Settle()
     {
-        PlayerLoop.RunUntil(() => false, 1f);
+        for (int i = 0; i < 30; i++)
+        {
+            PlayerLoop.Frame();
+            System.Threading.Thread.Sleep(33);
+        }
     }
 
     static void Wait(float seconds)
@@ -95,6 +99,9 @@ public static class Program
         UITexture texture = t.GetComponent<UITexture>();
         if (texture != null && texture.mainTexture != null)
             shown += " picture:" + texture.mainTexture.name;
+        AudioSource audio = t.GetComponent<AudioSource>();
+        if (audio != null && audio.isPlaying)
+            shown += " playing:" + audio.clip.name + (audio.mute ? " (muted)" : "");
         Console.WriteLine(indent + t.gameObject.name + shown);
         for (int i = 0; i < t.childCount; i++)
             Show(t.GetChild(i), indent + "  ");

@@ -12,6 +12,7 @@ public class TableManager : kSingletonPersistent<TableManager>
 	public delta_T_ContestReward contestReward = new delta_T_ContestReward();
 	public delta_T_Fish fish = new delta_T_Fish();
 	public delta_T_FishBook fishBook = new delta_T_FishBook();
+	public delta_T_Sound sound = new delta_T_Sound();
 
 	/// <summary>
 	/// The text with this id, its places filled from args. A missing id gives the id in brackets.

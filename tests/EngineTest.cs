@@ -22,6 +22,7 @@ public abstract class EngineTest : IDisposable
         Global.account = new Account();
         Global.myInventory = new Inventory();
         Global.fishingSlot = new FishingSlot();
+        Global.accountPrefs = new AccountPrefs();
         Global.LastContestKey = null;
         ValuePotionManager.trackedEvents.Clear();
         NewPlayerSession();

@@ -1,6 +1,7 @@
 // Stand-in for NGUI: the widgets the scripts set. A widget only holds what it shows (text,
 // sprite name, texture, colour); UIButton runs its onClick list when clicked while enabled (a
-// click is SendMessage("OnClick")); UIGrid and UIScrollView only mark their objects.
+// click is SendMessage("OnClick")); UIGrid and UIScrollView only mark their objects; UICamera
+// keeps the input scheme.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -43,4 +44,12 @@ public class UIGrid : MonoBehaviour
 
 public class UIScrollView : MonoBehaviour
 {
+}
+
+/// <summary>NGUI's event camera; only the input scheme in use (mouse, touch or controller).</summary>
+public class UICamera : MonoBehaviour
+{
+    public enum ControlScheme { Mouse, Touch, Controller }
+
+    public static ControlScheme currentScheme = ControlScheme.Mouse;
 }

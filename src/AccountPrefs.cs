@@ -1,0 +1,8 @@
+/// <summary>
+/// The player's settings on this device.
+/// </summary>
+public class AccountPrefs
+{
+	public bool IsSoundMute;
+	public bool IsBGMMute;
+}
