@@ -5,11 +5,13 @@ using UnityEngine;
 
 /// <summary>
 /// The start: does what the Unity player would. It starts the player loop, builds the lobby
-/// scene's root objects (and the HTTP test screen), runs frames and passes on what the player
+/// scene's root objects (and the HTTP test screen), the play scene's when the game goes there,
+/// runs frames and passes on what the player
 /// does, read a line at a time from standard input:
 ///   tap PATH        taps an object (SendMessage "OnClick"), e.g. tap Lobby/CatcherButton
 ///   press CAPTION   presses a GUI button       wait SECONDS   lets game time pass
 ///   show            prints what the screens show                quit   stops
+///   console LINE    types a line into the developers' console, e.g. console dmgrate 50
 /// Everything the scripts log is printed. The game server is the one the setting names
 /// (src/Resources/ServerSetting.json).
 /// </summary>
@@ -23,7 +25,12 @@ public static class Program
         string address = Get(options, "--address", Delta.Net.Connection.Servers["Game"]);
         Scene.BuildHttpTestScreen(address, Get(options, "--urls", "login,userinfo,iteminfo").Split(','), Get(options, "--web-test", address));
         Scene.BuildLobby();
-        UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) => Console.WriteLine("[Scene] " + scene.name + ", stage " + Global.playStageIndex);
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>
+        {
+            Console.WriteLine("[Scene] " + scene.name + ", stage " + Global.playStageIndex);
+            if (scene.name == "GamePlay")
+                Scene.BuildPlay();
+        };
         Settle();
 
         string line;
@@ -39,6 +46,8 @@ public static class Program
                 Tap(line.Substring(4));
             else if (line.StartsWith("press "))
                 GUI.Press(line.Substring(6));
+            else if (line.StartsWith("console "))
+                Console.WriteLine(Wenzil.Console.ConsoleCommands.Execute(line.Substring(8)));
             else if (line.StartsWith("wait "))
                 Wait(float.Parse(line.Substring(5)));
             else if (line.Length > 0)

@@ -342,6 +342,8 @@ public class Fish : MonoBehaviour
             return;
         }
 
+        damage = damage * (Wenzil.Console.AdminOverride.dmgrate ?? 100) / 100f;
+
         // While armour remains, the whole hit goes to the armour and any excess is not carried
         // into HP. Penetrating hits, or hits with no armour left, go to HP and strip the armour.
         if (!penetrateDamage && steelScaleHp > 0.01f)

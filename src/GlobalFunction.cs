@@ -33,4 +33,31 @@ public static class GlobalFunction
 		}
 		return chunk;
 	}
+
+	/// <summary>
+	/// A fish's base HP from the formula row, its length in millimetres, its grade and whether it
+	/// is a carp (1).
+	/// </summary>
+	public static float GetFishToHP(Table.delta_T_FormulaValue.Data formula, float lengthMm, int grade, int carp)
+	{
+		float hp = (formula.FishHpBase + formula.FishHpPerMm * lengthMm) * (1f + formula.FishHpGradeRate * grade);
+		return (carp == 1) ? hp * formula.FishHpCarpRate : hp;
+	}
+
+	/// <summary>
+	/// value times rate over max, rounded up: 1800 at 1000 over 10000 gives 180.
+	/// </summary>
+	public static float GetGlobalRateToCeilFloat(float value, int rate, int max)
+	{
+		return Mathf.Ceil(value * rate / max);
+	}
+
+	/// <summary>
+	/// The landing tension row for a fish of this size.
+	/// </summary>
+	public static uint GetLandingTensionTableIndex(float size)
+	{
+		var rows = kSingletonPersistent<TableManager>.Instance.landingTension.GetValues().Where(r => r.MinSize <= size);
+		return rows.Any() ? rows.OrderBy(r => r.MinSize).Last().Idx : 0;
+	}
 }

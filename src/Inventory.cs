@@ -25,4 +25,12 @@ public class Inventory
 	{
 		get { return items.Find(i => i.itemTableData != null && i.itemTableData.ItemType == (int)delta_T_Item.eType.Catcher); }
 	}
+
+	/// <summary>
+	/// The line set in the fishing slot, or null.
+	/// </summary>
+	public Item GetFishingLineInSlot()
+	{
+		return Global.fishingSlot.line;
+	}
 }

@@ -13,6 +13,11 @@ public class TableManager : kSingletonPersistent<TableManager>
 	public delta_T_Fish fish = new delta_T_Fish();
 	public delta_T_FishBook fishBook = new delta_T_FishBook();
 	public delta_T_Sound sound = new delta_T_Sound();
+	public delta_T_PlayInfo playInfo = new delta_T_PlayInfo();
+	public delta_T_FormulaValue formulaValue = new delta_T_FormulaValue();
+	public delta_T_FishingLine fishingLine = new delta_T_FishingLine();
+	public delta_T_Stage stage = new delta_T_Stage();
+	public delta_T_LandingTension landingTension = new delta_T_LandingTension();
 
 	/// <summary>
 	/// The text with this id, its places filled from args. A missing id gives the id in brackets.

@@ -11,6 +11,11 @@ namespace UnityEngine
             t = t < 0f ? 0f : (t > 1f ? 1f : t);
             return a + (b - a) * t;
         }
+
+        public static float Ceil(float f)
+        {
+            return (float)Math.Ceiling(f);
+        }
     }
 
     public static class Random
