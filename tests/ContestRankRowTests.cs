@@ -58,9 +58,13 @@ public class ContestRankRowTests : ServerTest
     [Fact]
     public void A_profile_picture_is_loaded_from_its_url()
     {
-        Server.State["Users"][0]["ProfileImgUrl"] = Server.Url + "AliveCheck";
-        row.SetContestRankInfo(key, new ContestRankInfo { Rank = 9, UID = "u2002" }, 1, false);
-        Until(() => row.transform.Find("Picture/Texture").GetComponent<UITexture>().mainTexture != null);
-        Assert.False(Shown("Picture/None"));
+        using (LocalHttp pictures = new LocalHttp())
+        {
+            pictures.Routes["/face.png"] = (request, response) => "png";
+            Server.State["Users"][0]["ProfileImgUrl"] = pictures.Url + "face.png";
+            row.SetContestRankInfo(key, new ContestRankInfo { Rank = 9, UID = "u2002" }, 1, false);
+            Until(() => row.transform.Find("Picture/Texture").GetComponent<UITexture>().mainTexture != null);
+            Assert.False(Shown("Picture/None"));
+        }
     }
 }

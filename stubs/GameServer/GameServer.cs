@@ -37,7 +37,6 @@ public class GameServer : IDisposable
     public GameServer(string seedFile)
     {
         State = JObject.Parse(File.ReadAllText(seedFile));
-        actions["AliveCheck"] = req => new JObject();
         actions["ItemInfo"] = req => new JObject { ["Items"] = State["Items"], ["bagSlotInfo"] = State["BagSlotInfo"] };
         actions["SetOption"] = SetOption;
         actions["UserInfo"] = req => new JObject { ["Info"] = State["UserInfo"] };

@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine: immediate-mode GUI. Labels are kept for the start to print;
-// GUI.Button returns true once, in the next OnGUI, for a caption the start has pressed.
+// Stand-in for the Unity engine: immediate-mode GUI. Labels draw nothing; GUI.Button returns
+// true once, in the next OnGUI, for a caption the start has pressed.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -7,8 +7,6 @@ namespace UnityEngine
     public static class GUI
     {
         static readonly List<string> pressed = new List<string>();
-
-        public static readonly List<string> labels = new List<string>();
 
         /// <summary>The start's part: the player presses the button with this caption.</summary>
         public static void Press(string caption)
@@ -18,8 +16,6 @@ namespace UnityEngine
 
         public static void Label(Rect position, string text)
         {
-            if (!labels.Contains(text))
-                labels.Add(text);
         }
 
         public static bool Button(Rect position, string text)
@@ -30,7 +26,6 @@ namespace UnityEngine
         internal static void Reset()
         {
             pressed.Clear();
-            labels.Clear();
         }
     }
 }

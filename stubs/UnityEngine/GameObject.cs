@@ -6,8 +6,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
@@ -126,21 +124,17 @@ namespace UnityEngine
             return found;
         }
 
-        /// <summary>Calls the named method on every MonoBehaviour of an active object.</summary>
-        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        /// <summary>Calls the named method on every MonoBehaviour of an active object; no receiver
+        /// is an error, as Unity reports it.</summary>
+        public void SendMessage(string methodName, object value = null)
         {
             if (!activeInHierarchy)
                 return;
             bool received = false;
             foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToList())
                 received |= Messages.Call(b, methodName, value);
-            if (!received && options == SendMessageOptions.RequireReceiver)
+            if (!received)
                 Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
-        }
-
-        public void SendMessage(string methodName, SendMessageOptions options)
-        {
-            SendMessage(methodName, null, options);
         }
 
         internal void RemoveComponent(Component c)

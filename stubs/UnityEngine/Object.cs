@@ -71,11 +71,10 @@ namespace UnityEngine
         /// <summary>Only prefab placeholders (from Resources.Load) can be instantiated.</summary>
         public static Object Instantiate(Object original)
         {
-            GameObject source = original as GameObject ?? (original as Component)?.gameObject;
+            GameObject source = original as GameObject;
             if (source == null || source.prefab == null)
                 throw new NotSupportedException("Instantiate takes a prefab placeholder: " + original);
-            GameObject copy = Prefab.Build(source.prefab, source.name + "(Clone)");
-            return original is Component ? (Object)copy.GetComponent(original.GetType()) : copy;
+            return Prefab.Build(source.prefab, source.name + "(Clone)");
         }
 
         public static T Instantiate<T>(T original) where T : Object
