@@ -1,3 +1,6 @@
+using System;
+using System.Linq;
+using System.Reflection;
 using Delta.Net;
 using Delta.Protocol;
 using Newtonsoft.Json.Linq;
@@ -67,6 +70,29 @@ public class ProtocolTests : ServerTest
             Run(strict.Send());
             Assert.False(strict.IsSuccess());
             Assert.Equal(Connection.CodeParseError, strict.returnCode);
+        }
+    }
+
+    [Fact]
+    public void Every_request_goes_to_its_action_and_an_answer_parses_into_its_response()
+    {
+        Type[] requests = typeof(ReqHeader).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(ReqHeader))).ToArray();
+        Assert.True(requests.Length > 60);
+        using (LocalHttp http = new LocalHttp())
+        {
+            Connection.Servers["Game"] = http.Url;
+            foreach (Type request in requests)
+            {
+                string action = request.GetCustomAttribute<ActionAttribute>().name;
+                http.Routes["/" + action] = (r, response) => "{\"ReturnCode\":0,\"Response\":{}}";
+                Type response = request.Assembly.GetType(request.FullName.Substring(0, request.FullName.Length - 3) + "Res") ?? typeof(object);
+                object parsed = null;
+                Action<int, object> answered = (code, res) => parsed = res;
+                MethodInfo send = typeof(Connection).GetMethod("Send").MakeGenericMethod(response);
+                Delegate callback = Delegate.CreateDelegate(typeof(Action<,>).MakeGenericType(typeof(int), response), answered.Target, answered.Method);
+                Run((System.Collections.IEnumerator)send.Invoke(null, new object[] { Activator.CreateInstance(request), callback }));
+                Assert.True(http.Last("/" + action) != null && response.IsInstanceOfType(parsed), action);
+            }
         }
     }
 }
