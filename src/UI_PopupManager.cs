@@ -133,7 +133,7 @@ public class UI_PopupManager : MonoBehaviour
 	/// </summary>
 	public static UI_MessagePopup sCreateCashToGoldPopup(int needGold)
 	{
-		UI_MessagePopup popup = sCreateMessagePopup(single.messagePopupPrefabName);
+		UI_MessagePopup popup = (null != single) ? sCreateMessagePopup(single.messagePopupPrefabName) : null;
 		if (null != popup)
 		{
 			TableManager tables = kSingletonPersistent<TableManager>.Instance;
