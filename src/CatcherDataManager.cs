@@ -321,6 +321,12 @@ public class CatcherDataManager : kSingletonPersistent<CatcherDataManager>
 				}
 			}
 		}
+
+		// An open catcher list shows the new data.
+		foreach( UI_CatcherListPopup listPopup in FindObjectsOfType<UI_CatcherListPopup>() )
+		{
+			listPopup.Refresh();
+		}
 	}
 
 

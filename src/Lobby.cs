@@ -86,10 +86,13 @@ public class Lobby : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The catcher button: opens the catcher list popup and builds its rows.
+	/// The catcher button: clears the catcher NEW badge, opens the catcher list popup and builds its
+	/// rows.
 	/// </summary>
 	void OnClick_Catcher()
 	{
+		kSingleton<LobbyNewActiveDataManager>.Instance.RemoveLobbyNewActiveData(LobbyNewActiveDataManager.eLobbyIconType.Lobby_Catcher);
+		SetUiLobbyNewIconActiveToType(LobbyNewActiveDataManager.eLobbyIconType.Lobby_Catcher, false);
 		GameObject popup = UI_PopupManager.single.Open(catcherListPopupPrefabName, false, false);
 		if (null != popup)
 		{

@@ -97,19 +97,19 @@ public class CatcherTests : ServerTest
     [Fact]
     public void The_list_popup_builds_six_rows_and_refreshes_them()
     {
+        Server.State["Catcher"]["UpdateUTime"] = Now;
         StartLobby();
-        Until(() => Manager.catcherInfoList.Count == 3);
         GameObject.Find("Lobby/CatcherButton").SendMessage("OnClick");
         UI_CatcherListPopup popup = UnityEngine.Object.FindObjectsOfType<UI_CatcherListPopup>().Single();
         Assert.True(UI_PopupManager.sIsTopPopup<UI_CatcherListPopup>());
 
         string[] Rows() => Children(popup.itemListRootTransform).Select(Texts).ToArray();
-        Assert.Equal(new[] { "Catcher 1 | Ready", "Catcher 2 | Catching", "Catcher 3 | Done", "VIP catcher | Empty", "Premium catcher 1 | Empty", "Premium catcher 2 | Empty" }, Rows());
+        Assert.Equal(new[] { "Catcher 1 | Empty", "Catcher 2 | Catching", "Catcher 3 | Done", "VIP catcher | Empty", "Premium catcher 1 | Empty", "Premium catcher 2 | Empty" }, Rows());
         Assert.True(GameObject.Find("UI Root/UI_CatcherListPopup(Clone)/PremiumDescription") != null);
 
-        Manager.GetCatcherInfo(2).fiTime = Now - 1;
-        popup.Refresh();
-        Assert.Equal("Catcher 2 | Done", Rows()[1]);
+        UI_PopupManager.sOpenMessagePopup(10016, 27520);
+        Run(Manager.cSendCatcherGetNew(true, CatcherInfo.eType.Normal, true));
+        Assert.Equal("Catcher 1 | Ready", Rows()[0]);
 
         popup.Create();
         Assert.Equal(6, Rows().Length);

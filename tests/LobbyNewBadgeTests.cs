@@ -32,11 +32,17 @@ public class LobbyNewBadgeTests : ServerTest
         Badges.RemoveLobbyNewActiveData(IconType.Lobby_Mail);
         Assert.False(Badges.ContainsToLobbyIconType(IconType.Lobby_Mail));
 
+        Until(() => Shown(IconType.Lobby_Catcher));
+        GameObject.Find("Lobby/CatcherButton").SendMessage("OnClick");
+        Assert.False(Shown(IconType.Lobby_Catcher));
+
+        Server.State["Catcher"]["List"] = new Newtonsoft.Json.Linq.JArray();
         PlayerLoop.Reset();
         NewPlayerSession();
         StartLobby();
         Assert.True(Shown(IconType.Lobby_FishBook));
         Assert.False(Shown(IconType.Lobby_Mail));
+        Assert.False(Badges.ContainsToLobbyIconType(IconType.Lobby_Catcher));
 
         Badges.ClearLobbyNewActiveData();
         NewPlayerSession();
