@@ -47,7 +47,17 @@ public static class Program
             else if (line.StartsWith("press "))
                 GUI.Press(line.Substring(6));
             else if (line.StartsWith("console "))
-                Console.WriteLine(Wenzil.Console.ConsoleCommands.Execute(line.Substring(8)));
+            {
+                // As in the player, what a command throws is logged and the game goes on.
+                try
+                {
+                    Console.WriteLine(Wenzil.Console.ConsoleCommands.Execute(line.Substring(8)));
+                }
+                catch (Exception e)
+                {
+                    Debug.LogException(e);
+                }
+            }
             else if (line.StartsWith("wait "))
                 Wait(float.Parse(line.Substring(5)));
             else if (line.Length > 0)

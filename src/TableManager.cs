@@ -16,6 +16,7 @@ public class TableManager : kSingletonPersistent<TableManager>
 	public delta_T_PlayInfo playInfo = new delta_T_PlayInfo();
 	public delta_T_FormulaValue formulaValue = new delta_T_FormulaValue();
 	public delta_T_FishingLine fishingLine = new delta_T_FishingLine();
+	public delta_T_FishingRod fishingRod = new delta_T_FishingRod();
 	public delta_T_Stage stage = new delta_T_Stage();
 	public delta_T_LandingTension landingTension = new delta_T_LandingTension();
 

@@ -16,6 +16,7 @@ public class cRequestState
 	
 	public StringBuilder requestData;
 	public byte[] BufferRead;
+	public Decoder decoder = Encoding.UTF8.GetDecoder();
 	
 	public HttpWebRequest request;
 	public HttpWebResponse response;
@@ -187,7 +188,9 @@ public class WWWreal : MonoBehaviour
 			if (read > 0)
 			{
 				Debug.Log(string.Format("WWWReal.ReadCallBack() : {0} - {1}", requestState.request.RequestUri.ToString(), Encoding.UTF8.GetString(requestState.BufferRead, 0, read)));
-				requestState.requestData.Append(Encoding.UTF8.GetString(requestState.BufferRead, 0, read));
+				char[] chars = new char[requestState.decoder.GetCharCount(requestState.BufferRead, 0, read)];
+				requestState.decoder.GetChars(requestState.BufferRead, 0, read, chars, 0);
+				requestState.requestData.Append(chars);
 				IAsyncResult asynchronousResult = responseStream.BeginRead(requestState.BufferRead, 0, BUFFER_SIZE, new AsyncCallback(ReadCallBack), requestState);
 			}
 			else

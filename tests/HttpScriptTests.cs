@@ -19,7 +19,7 @@ public class HttpScriptTests : EngineTest
         server.Routes["/cookie"] = (request, response) =>
         {
             response.Headers.Add("Set-Cookie", "sid=new; Path=/");
-            return "cookie for " + request.Cookie;
+            return "cookie for " + request.Cookie + " " + new string('가', 2000);
         };
     }
 
@@ -46,7 +46,7 @@ public class HttpScriptTests : EngineTest
         real.Request22(server.Url + "cookie", cookies);
         Until(real.isDone);
 
-        Assert.Equal("cookie for old=1", real.text());
+        Assert.Equal("cookie for old=1 " + new string('가', 2000), real.text());
         Assert.Equal("old=1", real.GetRequestCookie().Split("; ").First(c => c.StartsWith("old")));
         Assert.Contains("sid=new", real.GetResponseCookie());
         Assert.False(real.isError());
@@ -117,7 +117,7 @@ public class HttpScriptTests : EngineTest
 
         WWW get = http.GET(server.Url + "cookie");
         Until(() => wwwHTTP.cookie_id == "sid=new; Path=/");
-        Assert.Equal("cookie for sid=old", get.text);
+        Assert.StartsWith("cookie for sid=old ", get.text);
 
         http.POST(server.Url + "text", new Dictionary<string, string> { { "a", "1" }, { "b", "x y" } });
         Until(() => server.Last("/text") != null);

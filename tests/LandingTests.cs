@@ -129,7 +129,7 @@ public class LandingTests : EngineTest
     {
         Play();
         LandingControlDataManager landing = LandingControlDataManager.singletone;
-        delta_T_FishingRod.Data rod = new delta_T_FishingRod().GetData(1);
+        delta_T_FishingRod.Data rod = Tables.fishingRod.GetData(1);
         landing.SetDataToFishTable(Tables.fish.GetData(1), rod, 40f, 2);
         Assert.Equal((1.5f, 1.5f, 60f, 7.5f, 2.5f, 5f), (landing.MoveAnimationSpeed, landing.SecondAddPullMoveForce, landing.PullMoveMaxForce, landing.AddSecondTensionValue, landing.PatternChangeTimeMin, landing.PatternChangeTimeMax));
         Assert.Equal("Carp / 40.00cm / 2", GameObject.Find("UI Root/Debug_EasyLanding(Clone)/FishInfo").GetComponent<UILabel>().text);
