@@ -1,15 +1,13 @@
 /// <summary>
-/// The answer to a look-up by key: whether it succeeded and what was found.
+/// The answer to a look-up by a key of type K: whether it succeeded and what was found.
 /// </summary>
 public class RequestData<K, V>
 {
-	public readonly K key;
 	readonly V info;
 	readonly bool succeed;
 
-	public RequestData(K key, V info, bool succeed)
+	public RequestData(V info, bool succeed)
 	{
-		this.key = key;
 		this.info = info;
 		this.succeed = succeed;
 	}

@@ -19,7 +19,7 @@ public class UserDataManager : kSingletonPersistent<UserDataManager>
 		UserInfoBrief profile;
 		if (!refresh && profiles.TryGetValue(uid, out profile))
 		{
-			onResponse(new RequestData<string, UserInfoBrief>(uid, profile, true));
+			onResponse(new RequestData<string, UserInfoBrief>(profile, true));
 		}
 		else
 		{
@@ -38,6 +38,6 @@ public class UserDataManager : kSingletonPersistent<UserDataManager>
 		{
 			profiles[uid] = profile;
 		}
-		onResponse(new RequestData<string, UserInfoBrief>(uid, profile, null != profile));
+		onResponse(new RequestData<string, UserInfoBrief>(profile, null != profile));
 	}
 }

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Marks a UI object whose tweens play when it is shown; the catcher point keeps a reference to
-/// its own and calls nothing on it.
+/// Marks a UI object whose tweens play when it is shown.
 /// </summary>
 public class kUITweenPlayer : MonoBehaviour
 {

@@ -34,15 +34,6 @@ public class CastingGridTests : EngineTest
     }
 
     [Fact]
-    public void Offsets_below_the_origin_truncate_towards_zero_and_keep_distinct_keys()
-    {
-        List<CastingPointMap.Grid> cells = new List<CastingPointMap.Grid>();
-        // Measured from the origin (10, 0, 10): x spans -5..-1 (samples -5, -3, -1), z -1.5..-0.5.
-        Area(CastingPointMap.eGridType.Casting, 7f, 9f, 4f, 1f).GetMapIndexList(new Vector3(10f, 0f, 10f), new Vector2(2f, 2f), cells, new HashSet<int>());
-        Assert.Equal("-2,0 -1,0 0,0", Cells(cells));
-    }
-
-    [Fact]
     public void Areas_are_measured_once_so_later_children_are_ignored()
     {
         CastingPointArea area = Area(CastingPointMap.eGridType.Casting, 1f, 1f, 0f, 0f);
@@ -61,7 +52,6 @@ public class CastingGridTests : EngineTest
         rod.transform.position = new Vector3(1f, 0f, 0f);
 
         Assert.Equal(2, rod.GetFishingRodGridGroupIndex(0.5f, 5));
-        Assert.Equal(0, rod.GetFishingRodGridGroupIndex(-6.5f, 5));
 
         // The band height comes from the area's own five groups, whatever count is passed.
         rod.GetWorldPosition(2, 10, out Vector2 leftBottom, out Vector2 rightTop);

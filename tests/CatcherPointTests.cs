@@ -23,7 +23,7 @@ public class CatcherPointTests : EngineTest
 
     UI_CatcherPoint Ui(int idx)
     {
-        return manager.GetCatcherPointByIdx(idx).GetComponentInChildren<UI_CatcherPoint>();
+        return manager.GetCatcherPointByIdx(idx).gameObject.GetComponentInChildren<UI_CatcherPoint>();
     }
 
     static string PopupText<T>() where T : Component
@@ -60,7 +60,8 @@ public class CatcherPointTests : EngineTest
 
         manager.SetCatcherInfo(new CatcherInfo { idx = 12, tiCatcher = 2, type = 1, stTime = Now - 1, fiTime = Now + 100 });
         Assert.False(Ui(12).ingObject.activeSelf);
-        PlayerLoop.RunFrames(20);
+        for (int i = 0; i < 20; i++)
+            PlayerLoop.Frame();
         Assert.True(Ui(12).ingObject.activeSelf);
     }
 

@@ -13,7 +13,7 @@ public class CatcherTests : ServerTest
 
     static UI_CatcherPoint PointUi(int tableIndex)
     {
-        return Manager.GetCatcherPointByTableIndex(tableIndex).GetComponentInChildren<UI_CatcherPoint>();
+        return Manager.GetCatcherPointByTableIndex(tableIndex).gameObject.GetComponentInChildren<UI_CatcherPoint>();
     }
 
     static Transform[] Children(Transform t)
@@ -37,7 +37,8 @@ public class CatcherTests : ServerTest
     {
         Server.State["UserInfo"]["Level"] = 2;
         StartLobby();
-        PlayerLoop.RunFrames(30);
+        for (int i = 0; i < 30; i++)
+            PlayerLoop.Frame();
         Assert.Empty(Manager.catcherInfoList);
         Assert.Equal(0, (int)Server.State["Catcher"]["UpdateUTime"]);
     }

@@ -95,7 +95,8 @@ public class ContestTests : ServerTest
         Global.myInventory.items.RemoveAll(i => i.TableIndex == 3001);
         Tap(Tiles + "Tier1");
         Tap(Confirm + "YesButton");
-        PlayerLoop.RunFrames(10);
+        for (int i = 0; i < 10; i++)
+            PlayerLoop.Frame();
         Assert.True(Logged("no bait"));
         Assert.Null(Global.LastContestKey);
         Assert.Null(GameObject.Find(Confirm + "Title"));

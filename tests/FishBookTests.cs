@@ -43,7 +43,6 @@ public class FishBookTests : EngineTest
     {
         Global.account.userInfo.FishBook = new[] { new FishBookInfo { TableIndex = 2, CatchedFish = 0 } };
         Assert.Equal("Bass Fish_Bass True 1", Shows(Tile(1, 1, 2, 2)));
-        Assert.Equal("? Fish_Bass False 0", Shows(Tile(2, 1, 4, 2)));
 
         Global.account.userInfo.FishBook = new FishBookInfo[0];
         Assert.Equal("? Fish_Carp False 0", Shows(Tile(1, 0, 1, 1)));

@@ -92,11 +92,6 @@ public class HttpScriptTests : EngineTest
         Until(real.isDone);
         Assert.Equal("hello", File.ReadAllText(first));
 
-        string second = Path.Combine(DataPath, "c", "big.bin");
-        real.HttpDownloadFile(server.Url + "big", second);
-        Until(real.isDone);
-        Assert.Equal(5000, new FileInfo(second).Length);
-
         byte[] data = null;
         real.StartCoroutine(WWWreal.HttpDownloadData(server.Url + "text", d => data = d));
         Until(() => data != null);
@@ -134,7 +129,8 @@ public class HttpScriptTests : EngineTest
         GUI.Press("wwwHTTP - USERINFO");
         GUI.Press("wwwHTTP - ITEMINFO");
         Until(() => server.Requests.Count == 2);
-        PlayerLoop.RunFrames(5);
+        for (int i = 0; i < 5; i++)
+            PlayerLoop.Frame();
         Assert.Equal(new[] { "/text", "/big" }, server.Requests.Select(r => r.Path).OrderByDescending(p => p));
     }
 

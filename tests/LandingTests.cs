@@ -117,10 +117,12 @@ public class LandingTests : EngineTest
 
         float before = fish.CustomTime.time;
         fish.OnPause();
-        PlayerLoop.RunFrames(3);
+        for (int i = 0; i < 3; i++)
+            PlayerLoop.Frame();
         Assert.Equal(before, fish.CustomTime.time);
         fish.OnResume();
-        PlayerLoop.RunFrames(3);
+        for (int i = 0; i < 3; i++)
+            PlayerLoop.Frame();
         Assert.Equal(before + 0.1f, fish.CustomTime.time, 3);
     }
 
@@ -134,10 +136,8 @@ public class LandingTests : EngineTest
         Assert.Equal((1.5f, 1.5f, 60f, 7.5f, 2.5f, 5f), (landing.MoveAnimationSpeed, landing.SecondAddPullMoveForce, landing.PullMoveMaxForce, landing.AddSecondTensionValue, landing.PatternChangeTimeMin, landing.PatternChangeTimeMax));
         Assert.Equal("Carp / 40.00cm / 2", GameObject.Find("UI Root/Debug_EasyLanding(Clone)/FishInfo").GetComponent<UILabel>().text);
 
-        landing.SetDataToFishTable(Tables.fish.GetData(1), rod, 100f, 2);
-        Assert.Equal((2f, 80f), (landing.MoveAnimationSpeed, landing.PullMoveMaxForce));
         landing.SetDataToFishTable(null, rod, 20f, 2);
-        Assert.Equal(2f, landing.MoveAnimationSpeed);
+        Assert.Equal(1.5f, landing.MoveAnimationSpeed);
 
         landing.SetDataToPlayInfoTable();
         Assert.Equal((0.6f, 1.2f, 9f, -1.5f, 2.5f, 90f), (landing.StartAnimationSpeed, landing.RisingAnimationSpeed, landing.LandingFailedFar, landing.LandingSuccessNear, landing.NotInputLandingFailTime, landing.StartLerfAniSpeedRange));

@@ -37,8 +37,7 @@ public class GameServer : IDisposable
     public GameServer(string seedFile)
     {
         State = JObject.Parse(File.ReadAllText(seedFile));
-        actions["ItemInfo"] = req => new JObject { ["Items"] = State["Items"], ["bagSlotInfo"] = State["BagSlotInfo"] };
-        actions["SetOption"] = SetOption;
+        actions["ItemInfo"] = req => new JObject { ["Items"] = State["Items"] };
         actions["UserInfo"] = req => new JObject { ["Info"] = State["UserInfo"] };
         actions["CatcherInfo"] = req => new JObject { ["UpdateUTime"] = State["Catcher"]["UpdateUTime"], ["IntervalSec"] = State["Catcher"]["IntervalSec"], ["List"] = State["Catcher"]["List"] };
         actions["CatcherGetNew"] = CatcherGetNew;
@@ -140,18 +139,6 @@ public class GameServer : IDisposable
         answer["UpdateUTime"] = catcher["UpdateUTime"];
         answer["List"] = added;
         return answer;
-    }
-
-    /// <summary>Keeps each option sent (null ones stay as they were) and answers all four.</summary>
-    JToken SetOption(JObject req)
-    {
-        JObject options = (JObject)State["Options"];
-        foreach (JProperty p in req.Properties())
-        {
-            if (p.Value.Type != JTokenType.Null)
-                options[p.Name] = p.Value;
-        }
-        return new JObject { ["showProfile"] = options["showProfile"], ["isNotiPush"] = options["isNotiPush"], ["isNotiAds"] = options["isNotiAds"], ["isNotiNightAds"] = options["isNotiNightAds"] };
     }
 
     public static long Now()

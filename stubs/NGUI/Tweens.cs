@@ -22,7 +22,6 @@ public abstract class UITweener : MonoBehaviour
     public void PlayForward()
     {
         playing = true;
-        enabled = true;
         if (duration <= 0f)
             Step(1f);
     }

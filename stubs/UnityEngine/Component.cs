@@ -15,33 +15,15 @@ namespace UnityEngine
         {
             return gameObject.GetComponent<T>();
         }
-
-        public T GetComponentInChildren<T>()
-        {
-            return gameObject.GetComponentInChildren<T>();
-        }
     }
 
     public class Behaviour : Component
     {
-        bool isEnabled = true;
-
-        public bool enabled
-        {
-            get { return isEnabled; }
-            set
-            {
-                if (isEnabled == value)
-                    return;
-                isEnabled = value;
-                if (this is MonoBehaviour b && b.awoken && gameObject.activeInHierarchy)
-                    Messages.Call(b, value ? "OnEnable" : "OnDisable", null);
-            }
-        }
+        public bool enabled { get; set; } = true;
 
         public bool isActiveAndEnabled
         {
-            get { return !destroyed && isEnabled && gameObject.activeInHierarchy; }
+            get { return !destroyed && enabled && gameObject.activeInHierarchy; }
         }
     }
 

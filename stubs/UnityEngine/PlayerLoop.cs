@@ -48,12 +48,6 @@ namespace UnityEngine
             SceneManagement.SceneManager.LoadPending();
         }
 
-        public static void RunFrames(int count, float deltaTime = DefaultDeltaTime)
-        {
-            for (int i = 0; i < count; i++)
-                Frame(deltaTime);
-        }
-
         /// <summary>Runs frames until the condition holds or the real-time limit passes; network
         /// answers arrive in real time, so each frame also lets a millisecond pass.</summary>
         public static bool RunUntil(Func<bool> condition, float realSeconds = 10f, float deltaTime = DefaultDeltaTime)
