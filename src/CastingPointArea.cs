@@ -43,7 +43,7 @@ public class CastingPointArea : MonoBehaviour {
 
 	/// <summary>
 	/// Runs once per instance, so child changes made afterwards are ignored. Area x and y come from
-	/// world x and z. A child without a CastingPointBox keeps an all-zero Area in its slot.
+	/// world x and z. A child without a CastingPointBox is left out of the list.
 	/// </summary>
 	public void CaclulateArea() {
 		if (this.caclulatedArea) {
@@ -53,12 +53,14 @@ public class CastingPointArea : MonoBehaviour {
 		this.areaList = new Area[this.transform.childCount];
 
 		CastingPointBox castingPointBox = null;
+		int areaCount = 0;
 		for (int i = 0; i < this.transform.childCount; i++) {
 			castingPointBox = this.transform.GetChild(i).GetComponent<CastingPointBox>();
 			if (null != castingPointBox) {
-				areaList[i] = new Area(castingPointBox.transform.position.x, castingPointBox.transform.position.z, castingPointBox.size.x, castingPointBox.size.y);
+				areaList[areaCount++] = new Area(castingPointBox.transform.position.x, castingPointBox.transform.position.z, castingPointBox.size.x, castingPointBox.size.y);
 			}
 		}		
+		System.Array.Resize(ref this.areaList, areaCount);
 		this.caclulatedArea = true;
 	}
 
@@ -94,13 +96,11 @@ public class CastingPointArea : MonoBehaviour {
 				rightTop.x = areaList[areaIndex].x + areaList[areaIndex].width * 0.5f - gridLeftBottomPosition.x;
 				rightTop.y = areaList[areaIndex].y + areaList[areaIndex].height * 0.5f - gridLeftBottomPosition.z;
 				
-				// Samples step one cell at a time from the lower corner, with inclusive bounds.
-				// With a cell size of 2 and a span from 1 to 6, the samples are 1, 3 and 5, giving
-				// cells 0, 1 and 2. Truncation also puts offsets between -2 and 0 in cell 0.
-				for (float py = leftBottom.y; py <= rightTop.y; py += gridSize.y) {
-					for (float px = leftBottom.x; px <= rightTop.x; px += gridSize.x) {
-						x = (int)System.Math.Truncate(px / gridSize.x);
-						y = (int)System.Math.Truncate(py / gridSize.y);
+				// Every cell from the one holding the lower corner to the one holding the upper
+				// corner, bounds included. With a cell size of 2 and a span from 1 to 6.5, the cells
+				// are 0, 1, 2 and 3. Truncation also puts offsets between -2 and 0 in cell 0.
+				for (y = (int)System.Math.Truncate(leftBottom.y / gridSize.y); y <= (int)System.Math.Truncate(rightTop.y / gridSize.y); y++) {
+					for (x = (int)System.Math.Truncate(leftBottom.x / gridSize.x); x <= (int)System.Math.Truncate(rightTop.x / gridSize.x); x++) {
 						multipleQuit = CastingPointMap.ConvertCombineGridIndex(x, y);
 						
 						if (!DuplicationCheckHash.Contains(multipleQuit)) {

@@ -190,7 +190,7 @@ public class Fish : MonoBehaviour
         if (null != fishTable && null != formulaValuData)
         {
             var fishingLineStrScale = 0f;
-            var fHpContValadd = 0f;
+            var fHpContValadd = 1f;
 
             maxHP = GlobalFunction.GetFishToHP(formulaValuData, this.getFishSize * 10f, this.getFishGrade, fishTable.FishCarpTrue);
 
@@ -200,7 +200,7 @@ public class Fish : MonoBehaviour
             }
 
             // For example base 1000 × FHpContVal 1.2 × FHpContValadd 1.5 gives 1800. With no stage
-            // data the multiplier stays 0.
+            // data the multiplier stays 1.
             maxHP = maxHP * fishTable.FHpContVal * fHpContValadd;
 
             var fishingLineTableData = Global.myInventory.GetFishingLineInSlot();

@@ -33,8 +33,8 @@ public class FishAttack : MonoBehaviour
         Transform parent = uiTargetCrossbar.parent;
         while (true)
         {
-            // The fish field only gates the attack. The damage goes to whichever Fish the ray hits
-            // first in the array.
+            // The fish field only gates the attack. The damage goes to the nearest Fish the ray
+            // hits, whatever the order of the hits.
             if (null != fish)
             {
                 var screenRate = GetScreenRate();
@@ -52,7 +52,17 @@ public class FishAttack : MonoBehaviour
                 if (hits.Length > 0)
                 {
                     MonoBehaviour.print("Hits something");
-                    var hitFish = hits[0].transform.gameObject.GetComponent<Fish>();
+                    Fish hitFish = null;
+                    float hitDistance = float.PositiveInfinity;
+                    foreach (var hit in hits)
+                    {
+                        var hitCandidate = hit.transform.gameObject.GetComponent<Fish>();
+                        if (null != hitCandidate && hit.distance < hitDistance)
+                        {
+                            hitFish = hitCandidate;
+                            hitDistance = hit.distance;
+                        }
+                    }
 
                     if (null != hitFish)
                     {
@@ -92,7 +102,7 @@ public class FishAttack : MonoBehaviour
 
         if (null != debugCrossbar)
         {
-            debugCrossbar.text = string.Format("Target : Local({0}) ScreenPos({1}) Screen({3},{4}) multiplier({5}/{6}={2}) TouchPos({7})", adjustLocalPos.ToString(), newScreenPos.ToString(), screenRate, Screen.width, Screen.height, uiRoot.manualHeight, Screen.height, lastTourchPoint.ToString());
+            debugCrossbar.text = string.Format("Target : Local({0}) ScreenPos({1}) Screen({3},{4}) multiplier({5}/{6}={2}) TouchPos({7})", adjustLocalPos.ToString(), newScreenPos.ToString(), screenRate, Screen.width, Screen.height, null != uiRoot ? uiRoot.manualHeight : Screen.height, Screen.height, lastTourchPoint.ToString());
         }
         if (null != debugLineRenderer)
         {

@@ -130,8 +130,7 @@ public class LandingControlDataManager : MonoBehaviour
         {
             Transform debugTransform = PlayingUISystem.Instance.uiRoot.transform.Find("Debug_EasyLanding");
 
-            // If a child with this name already exists under uiRoot, nothing is created here and
-            // both overlay fields stay null.
+            // If a child with this name already exists under uiRoot, that overlay is used.
             if (null == debugTransform)
             {
 				debugEasyLandingGameObject = ResourcesManager.InstantiateFromResources("Debug_EasyLanding");
@@ -140,6 +139,11 @@ public class LandingControlDataManager : MonoBehaviour
                 debugEasyLandingGameObject.transform.localPosition = Vector3.zero;
 
                 debugEasyLanding = debugEasyLandingGameObject.GetComponent<DebugEasyLanding>();
+            }
+            else
+            {
+                debugEasyLandingGameObject = debugTransform.gameObject;
+                debugEasyLanding = debugTransform.GetComponent<DebugEasyLanding>();
             }
         }
     }

@@ -136,15 +136,16 @@ public class Lobby : MonoBehaviour
 		}
 
 		delta_T_FishBook.Data page = kSingletonPersistent<TableManager>.Instance.fishBook.GetValues().First();
-		Transform grid = popup.GetComponentInChildren<UIGrid>().transform;
+		UIGrid grid = popup.GetComponentInChildren<UIGrid>();
 		for (int order = 0; order < page.Fishes.Length; ++order)
 		{
 			GameObject tile = ResourcesManager.Instantiate(fishBookFishPrefabName);
-			tile.transform.SetParent(grid);
+			tile.transform.SetParent(grid.transform);
 			tile.transform.localScale = Vector3.one;
 			tile.transform.localPosition = Vector3.zero;
 			tile.GetComponent<UI_FishBookFish>().SetFishData(page.Idx, order, page.Grades[order], page.Fishes[order]);
 		}
+		grid.repositionNow = true;
 	}
 
 	/// <summary>

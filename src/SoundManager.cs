@@ -313,15 +313,14 @@ public class SoundManager : kSingletonPersistent<SoundManager> {
 	}
 
 	/// <summary>
-	/// The rate scales with the starting volume, so t reaches 1 after durationTime / startVolume
-	/// seconds. For example, a start volume of 0.5 over 2 s fades out in 4 s. The source keeps
-	/// playing at volume 0.
+	/// t reaches 1 after durationTime seconds whatever the starting volume: a start volume of 0.5
+	/// over 2 s fades out in 2 s. The source keeps playing at volume 0.
 	/// </summary>
 	private IEnumerator cVolumeFadeOut(AudioSource audioSource, float durationTime) {
 		if (audioSource) {
 			float t = 0;
 			float startVolume = audioSource.volume;
-			float speed = audioSource.volume / durationTime;
+			float speed = 1f / durationTime;
 			while (t <= 1f) {
 				t += Time.deltaTime * speed;
 				audioSource.volume = Mathf.Lerp(startVolume, 0f, t);

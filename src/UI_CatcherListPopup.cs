@@ -112,6 +112,11 @@ public class UI_CatcherListPopup : MonoBehaviour {
             item.SetItemByCatcherListPopup(Delta.Protocol.CatcherInfo.eType.Cash_2, catcherInfo, 0);
             this.uiCatcherListItems.Add(item);
         }
+
+        // The new rows all sit at the grid root until the grid lays them out again.
+        if(null != itemsGrid) {
+            itemsGrid.repositionNow = true;
+        }
     }
 
     bool Find(Delta.Protocol.CatcherInfo.eType catcherType, out Delta.Protocol.CatcherInfo catcherInfo) {

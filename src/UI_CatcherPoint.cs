@@ -104,8 +104,11 @@ public class UI_CatcherPoint : MonoBehaviour
     {
         yield return new WaitForSeconds(this.waitFinishTime);
 
-        // This sets Finish whatever the state has become during the wait.
-        SetState(eCatcherPointState.State_Finish);
+        // A point that has left Ing during the wait keeps its new state.
+        if (currentState == eCatcherPointState.State_Ing)
+        {
+            SetState(eCatcherPointState.State_Finish);
+        }
     }
 
     // 주의: UnityEngine.GameObject 의 OnClick 과 이름이 다름

@@ -272,6 +272,12 @@ public class UI_Contest_SelectPopupItem : MonoBehaviour
 					new Delta.Protocol.StageStartReq { tiStage = stageIndex},
 					(protocol, success) =>
 					{
+						// A failed stage start leaves the gold and the lobby as they are.
+						if (!success)
+						{
+							return;
+						}
+
 						// 골드는 stage start 했을 때 깍이도록 서버에서 변경됨
 						if (contestEnterProtocol.res.Gold != null)
 						{

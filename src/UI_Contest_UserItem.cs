@@ -120,7 +120,8 @@ public class UI_Contest_UserItem : MonoBehaviour
 							switch (i.type)
 							{
 							case Delta.Protocol.eMailType.Item:
-								// The item view is created once and reused on later calls.
+								// The item view is created once and reused on later calls; ClearReward
+								// hides it.
 								if (mItem == null)
 								{
 									GameObject	itemObject = ResourcesManager.Instantiate("UI/UI_Item");
@@ -139,6 +140,7 @@ public class UI_Contest_UserItem : MonoBehaviour
 								}
 								if (mItem != null)
 								{
+									mItem.gameObject.SetActive(true);
 									mItem.SetItem(i.itemTableIndex.Value, null, (int)i.amount);
 								}
 								break;
@@ -194,5 +196,7 @@ public class UI_Contest_UserItem : MonoBehaviour
 			mEcoPointSprite.gameObject.SetActive(false);
 		if (mGoodsSprite)
 			mGoodsSprite.gameObject.SetActive(false);
+		if (mItem)
+			mItem.gameObject.SetActive(false);
 	}
 }

@@ -23,14 +23,14 @@ public class CastingGridTests : EngineTest
         HashSet<int> hash = new HashSet<int>();
         List<CastingPointMap.Grid> cells = new List<CastingPointMap.Grid>();
 
-        // x spans 1..6 and z 0..2 with cells of 2: x samples 1, 3, 5 and z samples 0, 2.
-        Area(CastingPointMap.eGridType.Casting, 3.5f, 1f, 5f, 2f).GetMapIndexList(Vector3.zero, new Vector2(2f, 2f), cells, hash);
-        Assert.Equal("0,0 1,0 2,0 0,1 1,1 2,1", Cells(cells));
+        // x spans 1..6.5 and z 0..2 with cells of 2: columns 0 to 3 and rows 0 and 1.
+        Area(CastingPointMap.eGridType.Casting, 3.75f, 1f, 5.5f, 2f).GetMapIndexList(Vector3.zero, new Vector2(2f, 2f), cells, hash);
+        Assert.Equal("0,0 1,0 2,0 3,0 0,1 1,1 2,1 3,1", Cells(cells));
         Assert.All(cells, c => Assert.Equal(CastingPointMap.eGridType.Casting, c.gridType));
 
-        // x spans 3..8: only column 3 is new.
+        // x spans 3..8: only column 4 is new.
         Area(CastingPointMap.eGridType.None, 5.5f, 1f, 5f, 2f).GetMapIndexList(Vector3.zero, new Vector2(2f, 2f), cells, hash);
-        Assert.Equal("3,0 3,1", Cells(cells));
+        Assert.Equal("4,0 4,1", Cells(cells));
     }
 
     [Fact]

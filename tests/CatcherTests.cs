@@ -113,7 +113,8 @@ public class CatcherTests : ServerTest
         Assert.Equal("Catcher 1 | Ready", Rows()[0]);
 
         popup.Create();
-        Assert.Equal(6, Rows().Length);
+        PlayerLoop.Frame();
+        Assert.Equal(6, Children(popup.itemListRootTransform).Select(c => c.localPosition.y).Distinct().Count());
 
         Global.account.userInfo.VipLevel = 1;
         popup.gameObject.SetActive(false);

@@ -38,7 +38,7 @@ public class ContestRankRowTests : ServerTest
 
         row.SetContestRankInfo(key, new ContestRankInfo { Rank = 5, UID = "u3003", Point = 7 }, 150, false);
         Assert.Equal(("5", "2,500", "UI_icon_gold"), (Text("RankLabel"), Text("Goods/Label"), row.mGoodsSprite.spriteName));
-        Assert.True(Shown("RankLabel") && !Shown("RankSprite") && !Shown("EcoPoint"));
+        Assert.True(Shown("RankLabel") && !Shown("RankSprite") && !Shown("EcoPoint") && !row.mItem.gameObject.activeSelf);
     }
 
     [Fact]

@@ -76,6 +76,20 @@ public class ContestTests : ServerTest
     }
 
     [Fact]
+    public void A_failed_stage_start_keeps_the_gold_and_the_lobby()
+    {
+        Server.State["UserInfo"]["Stamina"] = 0;
+        OpenContests();
+        Tap(Tiles + "Tier1");
+        Tap(Confirm + "YesButton");
+        Until(() => GameObject.Find(Popups + "LoadingCircle") == null);
+        PlayerLoop.Frame();
+        Assert.NotNull(Lobby.singletone);
+        Assert.Equal((5000, 5000), (Global.account.userInfo.Gold, (int)Server.State["UserInfo"]["Gold"]));
+        Assert.Empty(ValuePotionManager.trackedEvents);
+    }
+
+    [Fact]
     public void A_tier_entered_today_asks_for_re_entry_at_once_and_no_closes_both_popups()
     {
         DateTime today = DateTime.Today;

@@ -1,3 +1,4 @@
+using System.Linq;
 using Delta.Protocol;
 using UnityEngine;
 using Xunit;
@@ -36,6 +37,17 @@ public class FishBookTests : EngineTest
         Assert.Equal("? Fish_Bass False 0", Shows(unknown));
         unknown.gameObject.SendMessage("OnClick");
         Assert.Null(GameObject.Find("UI Root/UI_FishBook_Info(Clone)"));
+    }
+
+    [Fact]
+    public void The_lobby_button_lays_out_a_tile_for_each_fish_of_the_first_page()
+    {
+        Lobby lobby = Scene.Add<Lobby>("Lobby");
+        lobby.enabled = false;
+        lobby.gameObject.SendMessage("OnClick_FishBook");
+        PlayerLoop.Frame();
+        Transform grid = GameObject.Find("UI Root/UI_FishBookPopup(Clone)/Grid").transform;
+        Assert.Equal(3, Enumerable.Range(0, grid.childCount).Select(i => grid.GetChild(i).localPosition.y).Distinct().Count());
     }
 
     [Fact]

@@ -49,6 +49,11 @@ public class LandingTests : EngineTest
         Assert.Equal((1890f, false), (fish.CurrentHP, fish.HaveSteelScale()));
         fish.SetDamage(100f, false);
         Assert.Equal(1790f, fish.CurrentHP);
+
+        // Without a stage its multiplier is 1: 1200, and 1260 with the line.
+        UnityEngine.Object.Destroy(Stage.current.gameObject);
+        fish.Init(Tables.fish.GetData(2), 30f, 0, 1f, true);
+        Assert.Equal((1260f, "100%"), (fish.CurrentHP, Hud("FishHP")));
     }
 
     [Fact]

@@ -99,13 +99,19 @@ public class SoundTests : EngineTest
     {
         AudioSource first = Sound.PlaySound(3, true, PlayType.Sound, 0.5f);
         Sound.VolumeFadeOut(3, 2f);
-        Wait(2f);
-        Assert.True(first.volume > 0f);
-        Wait(2.2f);
+        Wait(1f);
+        Assert.InRange(first.volume, 0.2f, 0.3f);
+        Wait(1.1f);
         Assert.Equal(0f, first.volume);
         Assert.True(first.isPlaying);
 
+        // A silent source's fade ends too, and leaves the volume alone afterwards.
+        Sound.VolumeFadeOut(3, 0.5f);
+        Wait(0.6f);
         first.volume = 1f;
+        PlayerLoop.Frame();
+        Assert.Equal(1f, first.volume);
+
         Sound.VolumeFadeInAndOut(PlayType.BGM, 3, 4, 2f);
         AudioSource second = Source("BGM :4");
         Wait(1f);

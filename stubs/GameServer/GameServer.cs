@@ -57,7 +57,7 @@ public class GameServer : IDisposable
     }
 
     public const int TooEarly = 617, NotVip = 618, NotEnoughCash = 619, NoEmptySlot = 620;
-    public const int NoSuchContest = 621, LevelOutOfTier = 622, NotEnoughGold = 623, NoSuchUser = 624;
+    public const int NoSuchContest = 621, LevelOutOfTier = 622, NotEnoughGold = 623, NoSuchUser = 624, NoStamina = 625;
 
     /// <summary>Enters a contest tier the player's level is in and whose fee the gold covers. The
     /// fee is taken when the stage starts; the answer gives the gold as it will then be.</summary>
@@ -81,10 +81,12 @@ public class GameServer : IDisposable
         };
     }
 
-    /// <summary>Starts a stage: takes a pending contest fee and one stamina.</summary>
+    /// <summary>Starts a stage: takes a pending contest fee and one stamina (none left: 625).</summary>
     JToken StageStart(JObject req)
     {
         JObject user = (JObject)State["UserInfo"];
+        if ((int)user["Stamina"] < 1)
+            throw new Refusal(NoStamina, "no stamina");
         user["Gold"] = (int)user["Gold"] - (int)(State["PendingFee"] ?? 0);
         State["PendingFee"] = 0;
         user["Stamina"] = Math.Max(0, (int)user["Stamina"] - 1);

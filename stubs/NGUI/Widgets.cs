@@ -1,7 +1,7 @@
 // Stand-in for NGUI: the widgets the scripts set. A widget only holds what it shows (text,
 // sprite name, texture, colour); UIButton runs its onClick list when clicked while enabled (a
-// click is SendMessage("OnClick")); UIGrid and UIScrollView only mark their objects; UICamera
-// keeps the input scheme.
+// click is SendMessage("OnClick")); UIGrid lays its children out in a column when asked;
+// UIScrollView only marks its object; UICamera keeps the input scheme.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -40,6 +40,18 @@ public class UIButton : MonoBehaviour
 
 public class UIGrid : MonoBehaviour
 {
+    public float cellHeight = 200f;
+    public bool repositionNow;
+
+    /// <summary>Once asked, lays the children out one cell below another, in child order.</summary>
+    void Update()
+    {
+        if (!repositionNow)
+            return;
+        repositionNow = false;
+        for (int i = 0; i < transform.childCount; i++)
+            transform.GetChild(i).localPosition = new Vector3(0f, -cellHeight * i, 0f);
+    }
 }
 
 public class UIScrollView : MonoBehaviour
