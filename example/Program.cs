@@ -22,7 +22,7 @@ public static class Program
         Dictionary<string, string> options = Options(args);
         Application.logMessageReceived += (message, stack, type) => Console.WriteLine("[" + type + "] " + message);
 
-        string address = Get(options, "--address", Delta.Net.Connection.Servers["Game"]);
+        string address = Get(options, "--address", Delta.Net.Connection.Servers["Game"].TrimEnd('/') + "/");
         Scene.BuildHttpTestScreen(address, Get(options, "--urls", "login,userinfo,iteminfo").Split(','), Get(options, "--web-test", address));
         Scene.BuildLobby();
         UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) =>

@@ -178,9 +178,9 @@ public class WWWreal : MonoBehaviour
 	
 	private void ReadCallBack(IAsyncResult asyncResult)
 	{
+		cRequestState requestState = (cRequestState)asyncResult.AsyncState;
 		try
 		{
-			cRequestState requestState = (cRequestState)asyncResult.AsyncState;
 			Stream responseStream = requestState.streamResponse;
 			int read = responseStream.EndRead(asyncResult);
 			
@@ -195,25 +195,26 @@ public class WWWreal : MonoBehaviour
 			}
 			else
 			{
-				// A body of 0 or 1 character leaves responseData as the empty string set at the
-				// start of Request22.
-				if (requestState.requestData.Length > 1)
+				// An empty body leaves responseData as the empty string set at the start of
+				// Request22.
+				if (requestState.requestData.Length > 0)
 				{
 					responseData = requestState.requestData.ToString();
 				}
 				
 				Debug.Log(string.Format("WWWReal.ReadCallBack() END : {0} - {1}", requestState.request.RequestUri.ToString(), requestState.requestData));
-				bDone = true;
 				responseStream.Close();
 				// Both headers come from wwwcookie, so the container passed to Request22 must
-				// still be the one the request used.
+				// still be the one the request used. bDone turns true only once they are set.
 				requestcookie = wwwcookie.GetCookieHeader(requestState.request.RequestUri);
 				responsecookie = wwwcookie.GetCookieHeader(requestState.response.ResponseUri);
+				bDone = true;
 			}
 		}
-		catch (WebException exception)
+		catch (Exception exception)
 		{
 			ErrorWeb += "Exception raised! - ReadCallBack\n" + exception.Message + "\n";
+			requestState.response.Close();
 			bError = true;
 		}
 	}
@@ -252,7 +253,6 @@ public class WWWreal : MonoBehaviour
 		}
 		
 		// Write a footer on the request stream. 
-		requestStream.Write(postboundarybytes, 0, postboundarybytes.Length);
 		byte[] trailer = System.Text.Encoding.ASCII.GetBytes("\r\n--" + boundary + "--\r\n");
 		requestStream.Write(trailer, 0, trailer.Length);
 		// Closing the stream finishes the body before GetResponse sends or reads anything.
@@ -268,6 +268,7 @@ public class WWWreal : MonoBehaviour
 			
 			// On an exception responseData keeps its previous value, since it is not cleared here.
 			responseData = reader.ReadToEnd();
+			response.Close();
 		}
 		catch (Exception ex)
 		{
@@ -358,6 +359,7 @@ public class WWWreal : MonoBehaviour
 			StreamReader reader = new StreamReader(responseStream);
 			
 			Debug.Log("File uploaded, server response is: " + reader.ReadToEnd());
+			response.Close();
 		}
 		catch (Exception ex)
 		{
@@ -418,12 +420,12 @@ public class WWWreal : MonoBehaviour
 			// Wait for download to complete
 			yield return www;
 			
-			if (www.isDone)
+			if (www.isDone && string.IsNullOrEmpty(www.error))
 			{
 				string save_path = Path.GetDirectoryName(out_path);
 				// Missing parent directories are created first, so out_path may point into a new
-				// folder.
-				if (Directory.Exists(save_path) == false)
+				// folder; a bare file name has none.
+				if (save_path != string.Empty && Directory.Exists(save_path) == false)
 				{
 					Directory.CreateDirectory(save_path);
 				}
@@ -447,7 +449,7 @@ public class WWWreal : MonoBehaviour
 			else
 			{
 				bError = true;
-				error = "WWW download is not done";
+				error = "WWW download failed: " + www.error;
 				Debug.LogWarning(error);
 			}
 		}
@@ -461,8 +463,8 @@ public class WWWreal : MonoBehaviour
 	
 	public delegate void CB_httpDownloadData(byte[] _data);
 	/// <summary>
-	/// The callback gets the downloaded bytes, or null only when the WWW could not be created; a
-	/// null callback is allowed.
+	/// The callback gets the downloaded bytes, or null when the WWW could not be created or the
+	/// download failed; a null callback is allowed.
 	/// </summary>
 	public static IEnumerator HttpDownloadData(string _url, CB_httpDownloadData _cb_func)
 	{
@@ -486,7 +488,7 @@ public class WWWreal : MonoBehaviour
 			if (www.isDone)
 			{
                 if(_cb_func != null)
-                    _cb_func(www.bytes);
+                    _cb_func(string.IsNullOrEmpty(www.error) ? www.bytes : null);
 			}
 		}
         else
@@ -515,10 +517,9 @@ public class WWWreal : MonoBehaviour
 
 	static void respCallback(IAsyncResult ar)
 	{
+		WWWreal wRequest = (WWWreal)ar.AsyncState;
 		try
 		{
-			WWWreal wRequest = (WWWreal)ar.AsyncState;
-			
 			if (wRequest.wrequest != null)
 			{
 				System.Net.WebResponse response = wRequest.wrequest.EndGetResponse(ar);
@@ -532,24 +533,45 @@ public class WWWreal : MonoBehaviour
 				{   
 					wRequest.respStream.BeginRead(wRequest.readBuffer, 0, BUFFER_SIZE, new AsyncCallback(cb_readstream), wRequest);
 				}
+				else
+				{
+					// Ends as cb_readstream does when CanDownload is cleared.
+					wRequest.respStream.Close();
+					wRequest.writeStream.Close();
+					wRequest.bDone = true;
+				}
 			}
 			
 		}
 		catch(System.Net.WebException webException)
 		{
 			Debug.LogWarning("WebException!! msg : "+ webException.Message + " status : " + webException.Status);
+			failDownload(wRequest);
 		}
 		catch(System.Exception exception)
 		{
 			UnityEngine.Debug.LogError("Unkwon error!! msg : " + exception.Message);
+			failDownload(wRequest);
 		}
+	}
+
+	/// <summary>
+	/// Ends an async download that failed: the streams it opened are closed and bError is set.
+	/// </summary>
+	static void failDownload(WWWreal wRequest)
+	{
+		if (wRequest.respStream != null)
+			wRequest.respStream.Close();
+		if (wRequest.writeStream != null)
+			wRequest.writeStream.Close();
+		wRequest.bError = true;
 	}
 
 	static void cb_readstream(System.IAsyncResult ar)
 	{
+		WWWreal wRequest = (WWWreal)ar.AsyncState;
 		try
 		{
-			WWWreal wRequest = (WWWreal)ar.AsyncState;
 			int num = wRequest.respStream.EndRead(ar);
 			// When CanDownload is false, the else branch still closes both streams and sets bDone,
 			// leaving a partial file.
@@ -581,6 +603,7 @@ public class WWWreal : MonoBehaviour
 		catch (System.Exception exception)
 		{
 			UnityEngine.Debug.Log("[cb_readstream]Exception msg : " + exception.Message);
+			failDownload(wRequest);
 		}
 	}
 }

@@ -55,14 +55,14 @@ public class wwwHTTP : MonoBehaviour
         float startTime = Time.realtimeSinceStartup;
         Debug.Log(string.Format("wwwHTTP.WaitForRequest startTime={0}", startTime));
 
-        // Past the timeout the loop exits and the error and cookie checks below run on whatever
-        // state www has at that moment.
+        // Past the timeout the request is disposed, which stops it, and nothing below runs.
         while (www.isDone == false)
         {
             if (Time.realtimeSinceStartup - startTime > timeout)
             {
                 Debug.Log(string.Format("wwwHTTP.WaitForRequest TIMEOUT({0}) startTime={1} Time.realtimeSinceStartup={2}", timeout, startTime, Time.realtimeSinceStartup));
-                break;
+                www.Dispose();
+                yield break;
             }
             yield return null;
         }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -88,6 +89,9 @@ public class HttpScriptTests : EngineTest
     {
         WWWreal real = Real();
         string first = Path.Combine(DataPath, "a", "b", "text.bin");
+        real.StartCoroutine(real.HttpDownloadFile_CR(server.Url + "missing", first));
+        Until(real.isError);
+        Assert.False(real.isDone() || File.Exists(first));
         real.StartCoroutine(real.HttpDownloadFile_CR(server.Url + "text", first));
         Until(real.isDone);
         Assert.Equal("hello", File.ReadAllText(first));
@@ -96,12 +100,22 @@ public class HttpScriptTests : EngineTest
         real.StartCoroutine(WWWreal.HttpDownloadData(server.Url + "text", d => data = d));
         Until(() => data != null);
         Assert.Equal("hello", Encoding.UTF8.GetString(data));
+        bool called = false;
+        real.StartCoroutine(WWWreal.HttpDownloadData(server.Url + "missing", d => called = d == null));
+        Until(() => called);
 
         string streamed = Path.Combine(DataPath, "streamed.bin");
         real.HttpDownloadFileAsync(server.Url + "big", streamed);
         Until(real.isDone);
         Assert.Equal(5000, real.CurrentLength);
         Assert.Equal(new string('x', 5000), File.ReadAllText(streamed));
+
+        // A streamed download that cannot reach its server, or cannot write, reports the error.
+        real.HttpDownloadFileAsync(unreachable, streamed);
+        Until(real.isError);
+        WWWreal full = Real();
+        full.HttpDownloadFileAsync(server.Url + "big", "/dev/full");
+        Until(full.isError);
     }
 
     [Fact]
@@ -117,6 +131,15 @@ public class HttpScriptTests : EngineTest
         http.POST(server.Url + "text", new Dictionary<string, string> { { "a", "1" }, { "b", "x y" } });
         Until(() => server.Last("/text") != null);
         Assert.Equal(("POST", "a=1&b=x%20y", "sid=new; Path=/"), (server.Last("/text").Method, server.Last("/text").Text, server.Last("/text").Cookie));
+
+        // An answer later than the timeout is dropped without reading it or its cookie.
+        server.Routes["/slow"] = (request, response) => { Thread.Sleep(1000); response.Headers.Add("Set-Cookie", "sid=late"); return "late"; };
+        http.GET(server.Url + "slow", 0.2f);
+        float until = Time.realtimeSinceStartup + 1.5f;
+        Until(() => Time.realtimeSinceStartup > until);
+        Assert.True(Logged("TIMEOUT"));
+        Assert.Equal("sid=new; Path=/", wwwHTTP.cookie_id);
+        Assert.DoesNotContain(Logs, l => l.StartsWith("Exception"));
     }
 
     [Fact]

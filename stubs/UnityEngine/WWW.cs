@@ -1,11 +1,13 @@
 // Stand-in for the Unity engine: WWW does a real HTTP request (GET, or POST when it has post
-// data) on a worker and is done when the answer has been read. Response header names are upper
-// case, as Unity gives them. A coroutine can yield it. WWWForm builds a url-encoded form body.
+// data) on a worker and is done when the answer has been read (or, once disposed, stopped). Its
+// text can be read only when done. Response header names are upper case, as Unity gives them. A
+// coroutine can yield it. WWWForm builds a url-encoded form body.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -15,6 +17,7 @@ namespace UnityEngine
         static readonly HttpClient client = new HttpClient(new HttpClientHandler { UseCookies = false });
 
         volatile bool done;
+        readonly CancellationTokenSource cancel = new CancellationTokenSource();
 
         public WWW(string url) : this(url, null, null)
         {
@@ -34,7 +37,15 @@ namespace UnityEngine
 
         public byte[] bytes { get; private set; } = new byte[0];
 
-        public string text { get { return Encoding.UTF8.GetString(bytes); } }
+        public string text
+        {
+            get
+            {
+                if (!done)
+                    throw new InvalidOperationException("WWW is not ready downloading yet");
+                return Encoding.UTF8.GetString(bytes);
+            }
+        }
 
         /// <summary>The answer as a picture, named after the URL.</summary>
         public Texture2D texture { get { return new Texture2D { name = url }; } }
@@ -42,6 +53,11 @@ namespace UnityEngine
         public Dictionary<string, string> responseHeaders { get; } = new Dictionary<string, string>();
 
         public override bool keepWaiting { get { return !done; } }
+
+        public void Dispose()
+        {
+            cancel.Cancel();
+        }
 
         async Task Fetch(byte[] postData, Dictionary<string, string> headers)
         {
@@ -60,11 +76,11 @@ namespace UnityEngine
                     if (!request.Headers.TryAddWithoutValidation(header.Key, header.Value))
                         request.Content?.Headers.TryAddWithoutValidation(header.Key, header.Value);
                 }
-                using (HttpResponseMessage response = await client.SendAsync(request))
+                using (HttpResponseMessage response = await client.SendAsync(request, cancel.Token))
                 {
                     foreach (var header in response.Headers.Concat(response.Content.Headers))
                         responseHeaders[header.Key.ToUpperInvariant()] = string.Join(", ", header.Value);
-                    bytes = await response.Content.ReadAsByteArrayAsync();
+                    bytes = await response.Content.ReadAsByteArrayAsync(cancel.Token);
                     if (!response.IsSuccessStatusCode)
                         error = (int)response.StatusCode + " " + response.ReasonPhrase;
                 }
