@@ -338,9 +338,19 @@ public class WWWreal : MonoBehaviour
 		byte[] buffer = new byte[4096];
 		int bytesRead = 0;
 		// Streams the file in 4096-byte pieces so it is never held in memory whole.
-		while ((bytesRead = fileStream.Read(buffer, 0, buffer.Length)) != 0)
+		try
 		{
-			requestStream.Write(buffer, 0, bytesRead);
+			while ((bytesRead = fileStream.Read(buffer, 0, buffer.Length)) != 0)
+			{
+				requestStream.Write(buffer, 0, bytesRead);
+			}
+		}
+		catch
+		{
+			// A failed read or write still releases the file and the request stream.
+			fileStream.Close();
+			requestStream.Close();
+			throw;
 		}
 		
 		// Close the file stream, we don't need it anymore. 
