@@ -55,15 +55,15 @@ public class LobbyNewActiveDataManager : kSingleton<LobbyNewActiveDataManager>
                     using (BinaryReader br = new BinaryReader(ms))
                     {
                         lobbyNewActiveDataList.Clear();
-                        string johnson = string.Empty;
+                        string json = string.Empty;
                         LobbyNewActiveData newData = null;
                         // File layout is an Int32 count, then one length-prefixed string per entry
                         // holding its JSON; WriteLobbyNewActiveData must keep the same order.
                         int dataCount = br.ReadInt32();
                         for (int i = 0; i < dataCount; i++)
                         {
-                            johnson = br.ReadString();
-                            newData = JsonConvert.DeserializeObject<LobbyNewActiveData>(johnson);
+                            json = br.ReadString();
+                            newData = JsonConvert.DeserializeObject<LobbyNewActiveData>(json);
                             lobbyNewActiveDataList.Add(newData);
                         }
                         br.Close();
@@ -90,13 +90,13 @@ public class LobbyNewActiveDataManager : kSingleton<LobbyNewActiveDataManager>
         {
             using (BinaryWriter bw = new BinaryWriter(file))
             {
-                string johnson = string.Empty;
+                string json = string.Empty;
                 bw.Write(lobbyNewActiveDataList.Count);
                 bw.Flush();
                 for (int i = 0; i < lobbyNewActiveDataList.Count; i++)
                 {
-                    johnson = JsonConvert.SerializeObject(lobbyNewActiveDataList[i]);
-                    bw.Write(johnson);
+                    json = JsonConvert.SerializeObject(lobbyNewActiveDataList[i]);
+                    bw.Write(json);
                     bw.Flush();
                 }
 
