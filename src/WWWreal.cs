@@ -106,7 +106,7 @@ public class WWWreal : MonoBehaviour
 	/// Starts an asynchronous GET and returns at once. bDone turns true only after the whole body
 	/// has been read; if the request cannot start, bError is set and bDone stays false.
 	/// </summary>
-	public void Request22(string url, CookieContainer mycookie)
+	public void HttpGet(string url, CookieContainer mycookie)
 	{
 		responseData = "";
 		bDone = false;
@@ -124,16 +124,16 @@ public class WWWreal : MonoBehaviour
 			request.CookieContainer = mycookie;
 			createRequestState = new cRequestState();
 			createRequestState.request = request;
-			Debug.Log(string.Format("WWWReal.Request22() : {0} {1}", url, mycookie.GetCookies(builturi).ToString()));
+			Debug.Log(string.Format("WWWReal.HttpGet() : {0} {1}", url, mycookie.GetCookies(builturi).ToString()));
 			result = (IAsyncResult)request.BeginGetResponse(new AsyncCallback(RespCallback), createRequestState);
-			Debug.Log(string.Format("WWWReal.Request22() : {0}", result.ToString()));
+			Debug.Log(string.Format("WWWReal.HttpGet() : {0}", result.ToString()));
 		}
 		catch (System.Net.ProtocolViolationException exception)
 		{
 			// error is appended to, not reset, so messages from earlier calls stay in front.
 			error += "ProtocolViolationException raised!\n";
 			error += "Message: "; error += exception.Message + "\n";
-			Debug.Log(string.Format("WWWReal.Request22() : {0}", error));
+			Debug.Log(string.Format("WWWReal.HttpGet() : {0}", error));
 			bError = true;
 		}
 		catch (WebException exception)
@@ -141,14 +141,14 @@ public class WWWreal : MonoBehaviour
 			error += "Web Exception raised!\n";
 			error += "Message: "; error += exception.Message + "\n";
 			error += "Status: "; error += exception.Status + "\n";
-			Debug.Log(string.Format("WWWReal.Request22() : {0}", error));
+			Debug.Log(string.Format("WWWReal.HttpGet() : {0}", error));
 			bError = true;
 		}
 		catch (System.Exception exception)
 		{
 			error += "System Exception raised!\n";
 			error += "\nMessage: "; error += exception.Message + "\n";
-			Debug.Log(string.Format("WWWReal.Request22() : {0}", error));
+			Debug.Log(string.Format("WWWReal.HttpGet() : {0}", error));
 			bError = true;
 		}
 	}
@@ -166,7 +166,7 @@ public class WWWreal : MonoBehaviour
 			// The first read; ReadCallBack keeps issuing further reads until the stream is used
 			// up.
 			IAsyncResult asyncRead = respStream.BeginRead(requestState.BufferRead, 0, BUFFER_SIZE, new AsyncCallback(ReadCallBack), requestState);
-			Debug.Log(string.Format("WWWReal.Request22() : {0}", asyncRead.ToString()));
+			Debug.Log(string.Format("WWWReal.HttpGet() : {0}", asyncRead.ToString()));
 		}
 		catch (WebException exception)
 		{
@@ -196,7 +196,7 @@ public class WWWreal : MonoBehaviour
 			else
 			{
 				// An empty body leaves responseData as the empty string set at the start of
-				// Request22.
+				// HttpGet.
 				if (requestState.requestData.Length > 0)
 				{
 					responseData = requestState.requestData.ToString();
@@ -204,7 +204,7 @@ public class WWWreal : MonoBehaviour
 				
 				Debug.Log(string.Format("WWWReal.ReadCallBack() END : {0} - {1}", requestState.request.RequestUri.ToString(), requestState.requestData));
 				responseStream.Close();
-				// Both headers come from wwwcookie, so the container passed to Request22 must
+				// Both headers come from wwwcookie, so the container passed to HttpGet must
 				// still be the one the request used. bDone turns true only once they are set.
 				requestcookie = wwwcookie.GetCookieHeader(requestState.request.RequestUri);
 				responsecookie = wwwcookie.GetCookieHeader(requestState.response.ResponseUri);

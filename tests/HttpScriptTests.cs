@@ -38,13 +38,13 @@ public class HttpScriptTests : EngineTest
     }
 
     [Fact]
-    public void Request22_reads_the_body_and_both_cookie_headers()
+    public void HttpGet_reads_the_body_and_both_cookie_headers()
     {
         WWWreal real = Real();
         CookieContainer cookies = new CookieContainer();
         cookies.Add(new System.Uri(server.Url), new Cookie("old", "1"));
 
-        real.Request22(server.Url + "cookie", cookies);
+        real.HttpGet(server.Url + "cookie", cookies);
         Until(real.isDone);
 
         Assert.Equal("cookie for old=1 " + new string('가', 2000), real.text());
@@ -54,10 +54,10 @@ public class HttpScriptTests : EngineTest
     }
 
     [Fact]
-    public void Request22_to_an_unreachable_url_sets_the_error_flag()
+    public void HttpGet_to_an_unreachable_url_sets_the_error_flag()
     {
         WWWreal real = Real();
-        real.Request22(unreachable, new CookieContainer());
+        real.HttpGet(unreachable, new CookieContainer());
         Until(real.isError);
         Assert.False(real.isDone());
     }
