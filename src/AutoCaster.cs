@@ -38,22 +38,22 @@ public class AutoCaster : MonoBehaviour {
                 }
             }
 
-            var toCommerceChargePopup = default(UI_ChargePopup);
+            var chargePopup = default(UI_ChargePopup);
             // The top popup is read again because the repair click may have changed it.
             topPopupPanelComp = UI_PopupManager.single.GetTopPopup();
             if (topPopupPanelComp != null) {
-                toCommerceChargePopup = topPopupPanelComp.GetComponent<UI_ChargePopup>();
+                chargePopup = topPopupPanelComp.GetComponent<UI_ChargePopup>();
             }
             if (this.lastChargePopup == null) {
-                if (toCommerceChargePopup != null) {
-                    toCommerceChargePopup.OnChargeOkButton();
-                    this.lastChargePopup = toCommerceChargePopup;
+                if (chargePopup != null) {
+                    chargePopup.OnChargeOkButton();
+                    this.lastChargePopup = chargePopup;
                     // After a charge is accepted, the current point is dropped so casting restarts
                     // on a fresh point.
                     this.currentCastingPoint = null;
                 }
             } else {
-                if (toCommerceChargePopup == null) {
+                if (chargePopup == null) {
                     this.lastChargePopup = null;
                 }
             }

@@ -87,7 +87,7 @@ public class CastingPointArea : MonoBehaviour {
 			CastingPointMap.Grid grid = null; 
 			int x = -1;
 			int y = -1;
-			int multipleQuit = -1;
+			int combinedGridIndex = -1;
 			for (int areaIndex = 0; areaIndex < this.areaList.Length; areaIndex++) {
 				// Each area is centered on its position, and its corners are measured from the
 				// grid origin in the XZ plane.
@@ -101,10 +101,10 @@ public class CastingPointArea : MonoBehaviour {
 				// are 0, 1, 2 and 3. Truncation also puts offsets between -2 and 0 in cell 0.
 				for (y = (int)System.Math.Truncate(leftBottom.y / gridSize.y); y <= (int)System.Math.Truncate(rightTop.y / gridSize.y); y++) {
 					for (x = (int)System.Math.Truncate(leftBottom.x / gridSize.x); x <= (int)System.Math.Truncate(rightTop.x / gridSize.x); x++) {
-						multipleQuit = CastingPointMap.ConvertCombineGridIndex(x, y);
+						combinedGridIndex = CastingPointMap.ConvertCombineGridIndex(x, y);
 						
-						if (!DuplicationCheckHash.Contains(multipleQuit)) {
-							DuplicationCheckHash.Add(multipleQuit);
+						if (!DuplicationCheckHash.Contains(combinedGridIndex)) {
+							DuplicationCheckHash.Add(combinedGridIndex);
 
 							grid = new CastingPointMap.Grid();
 							if (grid != null) {

@@ -212,11 +212,11 @@ public class LandingControlDataManager : MonoBehaviour
             DebugEasyLanding debugEasyLanding = debugEasyLandingGameObject.GetComponent<DebugEasyLanding>();
             if (null != debugEasyLanding)
             {
-				string converter = kSingletonPersistent<TableManager>.Instance.GetLanguageString(_fishTable.FishNameTableId);
+				string fishInfoText = kSingletonPersistent<TableManager>.Instance.GetLanguageString(_fishTable.FishNameTableId);
 
-                converter = string.Format("{0} / {1:F2}cm / {2}", converter, _fishSize, _fishGrade);
+                fishInfoText = string.Format("{0} / {1:F2}cm / {2}", fishInfoText, _fishSize, _fishGrade);
 
-                debugEasyLanding.SetFishInfoText(converter);
+                debugEasyLanding.SetFishInfoText(fishInfoText);
             }
         }
     }

@@ -122,12 +122,12 @@ public class UI_CatcherListPopup : MonoBehaviour {
     bool Find(Delta.Protocol.CatcherInfo.eType catcherType, out Delta.Protocol.CatcherInfo catcherInfo) {
             catcherInfo = null;
 
-            List<Delta.Protocol.CatcherInfo> temp = kSingletonPersistent<CatcherDataManager>.Instance.catcherInfoList;
+            List<Delta.Protocol.CatcherInfo> catcherInfoList = kSingletonPersistent<CatcherDataManager>.Instance.catcherInfoList;
 
             // A null or empty list returns false with catcherInfo set to null. Otherwise the first
             // entry whose type equals the enum value is used.
-            if(null != temp && temp.Count > 0) {
-                catcherInfo = temp.Find(
+            if(null != catcherInfoList && catcherInfoList.Count > 0) {
+                catcherInfo = catcherInfoList.Find(
                     match: (Delta.Protocol.CatcherInfo match) => {
                         return match.type == (int)catcherType;
                     }

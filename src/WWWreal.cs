@@ -582,17 +582,17 @@ public class WWWreal : MonoBehaviour
 		WWWreal wRequest = (WWWreal)ar.AsyncState;
 		try
 		{
-			int num = wRequest.respStream.EndRead(ar);
+			int bytesRead = wRequest.respStream.EndRead(ar);
 			// When CanDownload is false, the else branch still closes both streams and sets bDone,
 			// leaving a partial file.
-			if (num > 0 && wRequest.CanDownload)
+			if (bytesRead > 0 && wRequest.CanDownload)
 			{
 				if (wRequest.writeStream.CanWrite)
 				{
 					// Progress is CurrentLength / TotalLength; for example, 3072 of 10240 bytes is
 					// 30%.
-					wRequest.CurrentLength = num + wRequest.CurrentLength;
-					wRequest.writeStream.Write(wRequest.readBuffer, 0, num);
+					wRequest.CurrentLength = bytesRead + wRequest.CurrentLength;
+					wRequest.writeStream.Write(wRequest.readBuffer, 0, bytesRead);
 					wRequest.respStream.BeginRead(wRequest.readBuffer, 0, BUFFER_SIZE, new AsyncCallback(cb_readstream), wRequest);
 				}
 				else
