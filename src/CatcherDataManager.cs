@@ -228,7 +228,7 @@ public class CatcherDataManager : kSingletonPersistent<CatcherDataManager>
 		if( pointInfo != null )
 		{
 			// Hides the point before its info is removed, since the lookup needs the info.
-			UnityHelper.SetActive( (MonoBehaviour)pointInfo, false );
+			UnityHelper.SetActive( pointInfo, false );
 		}
 
 		RemoveCatcherInfo( idx );

@@ -58,7 +58,7 @@ public class UI_CatcherPoint : MonoBehaviour
 
         if (null == this.showTweenPlayer)
         {
-            this.showTweenPlayer = base.gameObject.GetComponent<kUITweenPlayer>();
+            this.showTweenPlayer = this.gameObject.GetComponent<kUITweenPlayer>();
         }
     }
 
@@ -67,7 +67,7 @@ public class UI_CatcherPoint : MonoBehaviour
         // None and State_ImmGet are only recorded and change no visuals.
         currentState = state;
 
-        if ((int)state == (int)eCatcherPointState.State_Start)
+        if (state == eCatcherPointState.State_Start)
         {
             UnityHelper.SetActive(this.finishObject, false);
             UnityHelper.SetActive(this.ingObject, false);

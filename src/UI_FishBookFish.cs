@@ -33,7 +33,7 @@ public class UI_FishBookFish : MonoBehaviour
 				// With no book data or no valid book info, the fish stays unknown.
 				if (TableExtension.TryGetValidBookInfo(bookData, out bookInfo))
 				{
-					if ((long)bookIndex == bookInfo.TableIndex)
+					if (bookIndex == bookInfo.TableIndex)
 					{
 						isGot = bookInfo.GetCatchedFishIndex(fishOrder);
 					}

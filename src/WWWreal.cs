@@ -125,7 +125,7 @@ public class WWWreal : MonoBehaviour
 			createRequestState = new cRequestState();
 			createRequestState.request = request;
 			Debug.Log(string.Format("WWWReal.HttpGet() : {0} {1}", url, mycookie.GetCookies(builturi).ToString()));
-			result = (IAsyncResult)request.BeginGetResponse(new AsyncCallback(RespCallback), createRequestState);
+			result = request.BeginGetResponse(new AsyncCallback(RespCallback), createRequestState);
 			Debug.Log(string.Format("WWWReal.HttpGet() : {0}", result.ToString()));
 		}
 		catch (System.Net.ProtocolViolationException exception)
