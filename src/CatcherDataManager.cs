@@ -474,8 +474,7 @@ public class CatcherDataManager : kSingletonPersistent<CatcherDataManager>
 
 		if( System.IO.File.Exists(path) )
 		{
-			byte[] readBytes = null;
-			readBytes = System.IO.File.ReadAllBytes(path);
+			byte[] readBytes = System.IO.File.ReadAllBytes(path);
 			using( System.IO.MemoryStream memory = new System.IO.MemoryStream( readBytes ) )
 			{
 				using( System.IO.BinaryReader binReader = new System.IO.BinaryReader( memory ) )

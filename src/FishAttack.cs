@@ -27,9 +27,6 @@ public class FishAttack : MonoBehaviour
 
     IEnumerator Attack()
     {
-        Vector3 worldPos = Vector3.zero;
-        Vector2 worldPos2 = Vector2.zero;
-        Vector2 targetCrossbarPos = Vector2.zero;
         Transform parent = uiTargetCrossbar.parent;
         while (true)
         {

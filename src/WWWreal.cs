@@ -191,7 +191,7 @@ public class WWWreal : MonoBehaviour
 				char[] chars = new char[requestState.decoder.GetCharCount(requestState.BufferRead, 0, read)];
 				requestState.decoder.GetChars(requestState.BufferRead, 0, read, chars, 0);
 				requestState.requestData.Append(chars);
-				IAsyncResult asynchronousResult = responseStream.BeginRead(requestState.BufferRead, 0, BUFFER_SIZE, new AsyncCallback(ReadCallBack), requestState);
+				responseStream.BeginRead(requestState.BufferRead, 0, BUFFER_SIZE, new AsyncCallback(ReadCallBack), requestState);
 			}
 			else
 			{

@@ -33,7 +33,7 @@ public class wwwHTTP_Test : MonoBehaviour
         if (_url.Length == 0)
             return;
 
-		WWW www1 = www.POST(address + _url, post);
+		www.POST(address + _url, post);
     }
 
     void OnGUI()
