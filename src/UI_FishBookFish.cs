@@ -79,10 +79,10 @@ public class UI_FishBookFish : MonoBehaviour
 		{
 			return;
 		}
-		GameObject	prefab = UI_PopupManager.sOpen("UI/UI_FishBook_Info");
-		if (prefab != null)
+		GameObject	popup = UI_PopupManager.sOpen("UI/UI_FishBook_Info");
+		if (popup != null)
 		{
-			UI_FishBookInfo		fishbookinfo = prefab.GetComponent<UI_FishBookInfo>();
+			UI_FishBookInfo		fishbookinfo = popup.GetComponent<UI_FishBookInfo>();
 			if (fishbookinfo != null)
 			{
 				fishbookinfo.SetFishInfo(this.fishIndex);

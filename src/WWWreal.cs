@@ -158,7 +158,7 @@ public class WWWreal : MonoBehaviour
 		try
 		{
 			cRequestState requestState = (cRequestState)asynchronousResult.AsyncState;
-			Debug.Log(string.Format("WWWReal.ReadCallBack() : {0}", requestState.request.RequestUri.ToString()));
+			Debug.Log(string.Format("WWWReal.RespCallback() : {0}", requestState.request.RequestUri.ToString()));
 			HttpWebRequest webRequest = requestState.request;
 			requestState.response = (HttpWebResponse)webRequest.EndGetResponse(asynchronousResult);
 			Stream respStream = requestState.response.GetResponseStream();
@@ -166,7 +166,7 @@ public class WWWreal : MonoBehaviour
 			// The first read; ReadCallBack keeps issuing further reads until the stream is used
 			// up.
 			IAsyncResult asyncRead = respStream.BeginRead(requestState.BufferRead, 0, BUFFER_SIZE, new AsyncCallback(ReadCallBack), requestState);
-			Debug.Log(string.Format("WWWReal.HttpGet() : {0}", asyncRead.ToString()));
+			Debug.Log(string.Format("WWWReal.RespCallback() : {0}", asyncRead.ToString()));
 		}
 		catch (WebException exception)
 		{
