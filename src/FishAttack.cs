@@ -122,6 +122,6 @@ public class FishAttack : MonoBehaviour
     public float GetScreenRate()
     {
         // Falls back to 1 when no UIRoot is assigned.
-        return null != uiRoot ? (float)Screen.height / (float)uiRoot.manualHeight : 1.0f;
+        return null != uiRoot ? (float)Screen.height / uiRoot.manualHeight : 1.0f;
     }
 }
