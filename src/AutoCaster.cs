@@ -85,15 +85,15 @@ public class AutoCaster : MonoBehaviour {
         // is always chosen.
         kSingletonReferenceOnly<PlayingUISystem>.Instance.ShowBaitsPopup(true);
 
-        var ins = kSingletonReferenceOnly<PlayingUISystem>.Instance;
-        if ( ins.GetActiveBaitsSelectPopup() )
+        var playingUI = kSingletonReferenceOnly<PlayingUISystem>.Instance;
+        if ( playingUI.GetActiveBaitsSelectPopup() )
         {
-            var popup = ins.GetUIBaitsSelectionPopup();
+            var popup = playingUI.GetUIBaitsSelectionPopup();
             var button = popup.GetItemButtonByUIIndex(0);
             if (button != null) {
                 var item = button.GetComponent<UI_Item>();
                 if (item != null) {
-                    ins.OnSelectBait(item);
+                    playingUI.OnSelectBait(item);
                 }
             }
         }

@@ -203,12 +203,12 @@ public class Fish : MonoBehaviour
             // data the multiplier stays 1.
             maxHP = maxHP * fishTable.FHpContVal * fHpContValadd;
 
-            var fishingLineTableData = Global.myInventory.GetFishingLineInSlot();
-            if (null != fishingLineTableData)
+            var fishingLineItem = Global.myInventory.GetFishingLineInSlot();
+            if (null != fishingLineItem)
             {
-                if (null != fishingLineTableData.itemTableData)
+                if (null != fishingLineItem.itemTableData)
                 {
-                    var fishingLinedata = kSingletonPersistent<TableManager>.Instance.fishingLine.GetData(fishingLineTableData.itemTableData.uiID);
+                    var fishingLinedata = kSingletonPersistent<TableManager>.Instance.fishingLine.GetData(fishingLineItem.itemTableData.uiID);
                     if (null != fishingLinedata)
                     {
                         // The equipped line's ResMinusPr is subtracted from the fish's ResStPr

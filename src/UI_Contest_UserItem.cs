@@ -113,11 +113,11 @@ public class UI_Contest_UserItem : MonoBehaviour
 				GoodsChunk	goods = GlobalFunction.GetContestReward(contestKey.tiIndex, contestKey.ClassOfLevel, rank, participantsCount);
 				if (goods != null && goods.goods != null && goods.goods.Count > 0)
 				{
-					foreach (var i in goods.goods)
+					foreach (var goodsItem in goods.goods)
 					{
-						if (i != null)
+						if (goodsItem != null)
 						{
-							switch (i.type)
+							switch (goodsItem.type)
 							{
 							case Delta.Protocol.eMailType.Item:
 								// The item view is created once and reused on later calls; ClearReward
@@ -141,7 +141,7 @@ public class UI_Contest_UserItem : MonoBehaviour
 								if (mItem != null)
 								{
 									mItem.gameObject.SetActive(true);
-									mItem.SetItem(i.itemTableIndex.Value, null, (int)i.amount);
+									mItem.SetItem(goodsItem.itemTableIndex.Value, null, (int)goodsItem.amount);
 								}
 								break;
 
@@ -152,7 +152,7 @@ public class UI_Contest_UserItem : MonoBehaviour
 								}
 								if (mBattleCoinLabel)
 								{
-									mBattleCoinLabel.text = UIUtility.ToStringWithComma(i.amount);
+									mBattleCoinLabel.text = UIUtility.ToStringWithComma(goodsItem.amount);
 								}
 								break;
 
@@ -163,7 +163,7 @@ public class UI_Contest_UserItem : MonoBehaviour
 								}
 								if (mEcoPointLabel)
 								{
-									mEcoPointLabel.text = UIUtility.ToStringWithComma(i.amount);
+									mEcoPointLabel.text = UIUtility.ToStringWithComma(goodsItem.amount);
 								}
 								break;
 
@@ -173,11 +173,11 @@ public class UI_Contest_UserItem : MonoBehaviour
 								if (mGoodsSprite)
 								{
 									mGoodsSprite.gameObject.SetActive(true);
-									mGoodsSprite.spriteName = Util_NGUI.GetUIIconName(i.type);
+									mGoodsSprite.spriteName = Util_NGUI.GetUIIconName(goodsItem.type);
 								}
 								if (mGoodsLabel)
 								{
-									mGoodsLabel.text = UIUtility.ToStringWithComma(i.amount);
+									mGoodsLabel.text = UIUtility.ToStringWithComma(goodsItem.amount);
 								}
 								break;
 							}
