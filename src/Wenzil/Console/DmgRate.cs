@@ -3,8 +3,7 @@ namespace Wenzil.Console
     public class DmgRate : AuthCommandDef
     {
         /// <summary>
-        /// The trailing 1 is presumably the parameter count; calling with none falls to
-        /// OnLackOfParams.
+        /// The trailing 1 is the parameter count; calling with none falls to OnLackOfParams.
         /// </summary>
         public DmgRate() : base("dmgrate", "물고기에 입히는 데미지 비율 설정.", "dmgrate", 1) { }
 
