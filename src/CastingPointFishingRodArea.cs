@@ -23,9 +23,7 @@ public class CastingPointFishingRodArea : MonoBehaviour {
         var dy = y_position - start_z_position;
 
 		var height = this.size.y / gridGroupCount;
-        var result = System.Math.Truncate(dy / height);
-
-        return (int)result;
+        return (int)System.Math.Truncate(dy / height);
 	}
 
     /// <summary>

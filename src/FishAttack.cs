@@ -48,7 +48,7 @@ public class FishAttack : MonoBehaviour
 
                 if (hits.Length > 0)
                 {
-                    MonoBehaviour.print("Hits something");
+                    print("Hits something");
                     Fish hitFish = null;
                     float hitDistance = float.PositiveInfinity;
                     foreach (var hit in hits)
@@ -63,13 +63,13 @@ public class FishAttack : MonoBehaviour
 
                     if (null != hitFish)
                     {
-                        MonoBehaviour.print("Hits A FISH");
+                        print("Hits A FISH");
                         hitFish.SetDamage(attackDamage);
                     }
                 }
                 else
                 {
-                    MonoBehaviour.print("NO Hit something");
+                    print("NO Hit something");
                 }
             }
 
@@ -115,8 +115,7 @@ public class FishAttack : MonoBehaviour
 
         // The divide and multiply cancel, leaving the position shifted by half the screen: x 0 on
         // a 1920-wide screen gives 960.
-        var result = new Vector3((nguiPosition.x + screenWidthHalf) / Screen.width * Screen.width, (nguiPosition.y + screenHeightHalf) / Screen.height * Screen.height, 0);
-        return result;
+        return new Vector3((nguiPosition.x + screenWidthHalf) / Screen.width * Screen.width, (nguiPosition.y + screenHeightHalf) / Screen.height * Screen.height, 0);
     }
 
     public float GetScreenRate()
