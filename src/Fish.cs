@@ -151,7 +151,7 @@ public class Fish : MonoBehaviour
     }
     #endregion HP
 
-    GameObject hpTargetTransform = null;
+    GameObject hpTarget = null;
 
     void Awake()
     {
@@ -308,20 +308,20 @@ public class Fish : MonoBehaviour
     {
         // The marker is created once and moved on every call: x and z follow the fish, y follows
         // the target plus the water-surface offset.
-        if (null == hpTargetTransform)
+        if (null == hpTarget)
         {
-            hpTargetTransform = new GameObject("hp_target");
-            if (null != hpTargetTransform)
+            hpTarget = new GameObject("hp_target");
+            if (null != hpTarget)
             {
-                hpTargetTransform.transform.position = new Vector3(transform.position.x, target.position.y + PlayingMainSystem.Instance.hpTargetOffsetHeightOnWaterSuface, transform.position.z);
-                hpTargetTransform.transform.parent = transform;
+                hpTarget.transform.position = new Vector3(transform.position.x, target.position.y + PlayingMainSystem.Instance.hpTargetOffsetHeightOnWaterSuface, transform.position.z);
+                hpTarget.transform.parent = transform;
             }
         }
-        if (null != hpTargetTransform)
+        if (null != hpTarget)
         {
-            hpTargetTransform.transform.position = new Vector3(transform.position.x, target.position.y + PlayingMainSystem.Instance.hpTargetOffsetHeightOnWaterSuface, transform.position.z);
+            hpTarget.transform.position = new Vector3(transform.position.x, target.position.y + PlayingMainSystem.Instance.hpTargetOffsetHeightOnWaterSuface, transform.position.z);
         }
-        PlayingUISystem.Instance.SetLandingFishInfo_Target(hpTargetTransform.transform);
+        PlayingUISystem.Instance.SetLandingFishInfo_Target(hpTarget.transform);
     }
 
     void UpdateHP_Bar()
