@@ -66,8 +66,7 @@ public class SoundManager : kSingletonPersistent<SoundManager> {
 			return false;
 		}
 			
-		string prefabName = data.PrefabName;
-		AudioClip clip = ResourcesManager.Load(prefabName) as AudioClip;
+		AudioClip clip = ResourcesManager.Load(data.PrefabName) as AudioClip;
 		if (!clip) {
 			return false;
 		}
