@@ -34,13 +34,13 @@ public class CastingPointFishingRodArea : MonoBehaviour {
     /// <param name="rightTop">Right top.</param>
     public void GetWorldPosition(int index, int gridGroupCount, out Vector2 leftBottom, out Vector2 rightTop) {
         // Band height comes from grid_GroupCount (5), not from the gridGroupCount argument.
-        var gridHeightOfRateSize = this.size.y / this.grid_GroupCount;
+        var height = this.size.y / this.grid_GroupCount;
 
         leftBottom.x = this.transform.position.x - this.size.x * 0.5f;
-        leftBottom.y = this.GetStart_Z_WorldPosition() + index * gridHeightOfRateSize;
+        leftBottom.y = this.GetStart_Z_WorldPosition() + index * height;
 
         rightTop.x = this.transform.position.x + this.size.x * 0.5f;
-        rightTop.y = leftBottom.y + gridHeightOfRateSize;
+        rightTop.y = leftBottom.y + height;
     }
 
     private float GetStart_Z_WorldPosition() {
