@@ -141,9 +141,9 @@ public class UI_CatcherListPopup : MonoBehaviour {
         UI_CatcherListItem uiCatcherListItem = null;
             
 
-        GameObject itemCatcherListItem = ResourcesManager.Instantiate(this.itemPrefabName);
-        if(null != itemCatcherListItem) {
-            uiCatcherListItem = itemCatcherListItem.GetComponent<UI_CatcherListItem>();
+        GameObject itemObject = ResourcesManager.Instantiate(this.itemPrefabName);
+        if(null != itemObject) {
+            uiCatcherListItem = itemObject.GetComponent<UI_CatcherListItem>();
             if(null != uiCatcherListItem) {
                 // SetParent keeps the world transform, so local scale and position are reset to
                 // sit the row under the grid root.
