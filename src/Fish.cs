@@ -189,7 +189,6 @@ public class Fish : MonoBehaviour
         Table.delta_T_FormulaValue.Data formulaValuData = kSingletonPersistent<TableManager>.Instance.formulaValue.GetData(1);
         if (null != fishTable && null != formulaValuData)
         {
-            var fishingLineStrScale = 0f;
             var fHpContValadd = 1f;
 
             maxHP = GlobalFunction.GetFishToHP(formulaValuData, this.getFishSize * 10f, this.getFishGrade, fishTable.FishCarpTrue);
@@ -215,8 +214,7 @@ public class Fish : MonoBehaviour
                         // before the roll over 10000.
                         if (Probability.JustTime(fishTable.ResStPr - fishingLinedata.ResMinusPr, 10000))
                         {
-                            fishingLineStrScale = GlobalFunction.GetGlobalRateToCeilFloat(maxHP, fishTable.ResPer, 10000);
-                            maxHP += fishingLineStrScale;
+                            maxHP += GlobalFunction.GetGlobalRateToCeilFloat(maxHP, fishTable.ResPer, 10000);
                         }
                     }
                 }
