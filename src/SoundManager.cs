@@ -273,7 +273,7 @@ public class SoundManager : kSingletonPersistent<SoundManager> {
 		}
 
 		foreach (KeyValuePair<UInt32, AudioSource> item in endSoundList) {
-			AudioSource audio = endSoundList[item.Key];
+			AudioSource audio = item.Value;
 			if (null != audio) {
 				audio.mute = _mute;
 			}
