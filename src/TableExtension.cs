@@ -44,7 +44,7 @@ public static class TableExtension
 	public static bool IsParticipableLevel(this delta_T_Contest.Data contest, int entryLevel, int userLevel)
 	{
 		int[] starts = { contest.EntryLevel1, contest.EntryLevel2, contest.EntryLevel3, contest.EntryLevel4 };
-		return userLevel >= starts[entryLevel - 1] && (entryLevel == 4 || userLevel < starts[entryLevel]);
+		return userLevel >= starts[entryLevel - 1] && (entryLevel == starts.Length || userLevel < starts[entryLevel]);
 	}
 
 	/// <summary>
