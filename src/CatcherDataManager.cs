@@ -442,7 +442,7 @@ public class CatcherDataManager : kSingletonPersistent<CatcherDataManager>
 							ValuePotionManager.TrackEvent("Gem_Spend",
 							                              goodID,
 							                              string.Empty,
-							                              -(double)outUseCash);
+							                              -outUseCash);
 						}
 					}
 				}
