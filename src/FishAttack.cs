@@ -27,7 +27,6 @@ public class FishAttack : MonoBehaviour
 
     IEnumerator Attack()
     {
-        Transform parent = uiTargetCrossbar.parent;
         while (true)
         {
             // The fish field only gates the attack. The damage goes to the nearest Fish the ray
