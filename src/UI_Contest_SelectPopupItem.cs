@@ -120,14 +120,14 @@ public class UI_Contest_SelectPopupItem : MonoBehaviour
 
 		if (!mContest.ParticipableTodayAndNow())
 		{
-			UI_PopupManager.sOpenMessagePopupInTitle(10016, 0799);
+			UI_PopupManager.sOpenMessagePopupInTitle(10016, 799);
 			return;
 		}
 
 		// The level and gold checks apply only to a first entry. A re-entry skips both.
 		if (!mContest.IsParticipableLevel(mEntryLevel, Global.account.userInfo.Level) && !mParticipated)
 		{
-			UI_PopupManager.sOpenMessagePopupInTitle(10016, 0800);
+			UI_PopupManager.sOpenMessagePopupInTitle(10016, 800);
 			return;
 		}
 
