@@ -18,7 +18,7 @@ public class CastingPointArea : MonoBehaviour {
 			height = _height;
 		}
 
-		public string ToString() {
+		public override string ToString() {
 			return "x:" + x + " y:" + y + " width:" +  width + " height:" + height;
 		}
 	}
