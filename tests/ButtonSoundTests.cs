@@ -58,7 +58,7 @@ public class ButtonSoundTests : EngineTest
     [Fact]
     public void Enable_plays_and_disable_plays_as_an_end_sound()
     {
-        GameObject enable = Button(Trigger.OnEnable, 1);
+        Button(Trigger.OnEnable, 1);
         Assert.True(SoundManager.Instance.IsPlaying(1));
 
         GameObject disable = Button(Trigger.OnDisable, 2);
