@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Delta.Protocol;
-using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Xunit;
 

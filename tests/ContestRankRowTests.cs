@@ -1,6 +1,5 @@
 using System.Linq;
 using Delta.Protocol;
-using UnityEngine;
 using Xunit;
 
 public class ContestRankRowTests : ServerTest

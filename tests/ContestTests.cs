@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using Delta.Protocol;
 using UnityEngine;
 using Xunit;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using UnityEngine;
 
 /// <summary>
 /// A test against the stand-in game server, started in-process on a free port with the sample
