@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using Delta.Protocol;
@@ -7,23 +6,21 @@ using Xunit;
 
 public class CatcherPointTests : EngineTest
 {
-    static int Now { get { return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); } }
-
-    static CatcherDataManager manager { get { return kSingletonPersistent<CatcherDataManager>.Instance; } }
+    static CatcherDataManager Manager { get { return kSingletonPersistent<CatcherDataManager>.Instance; } }
 
     public CatcherPointTests()
     {
         Scene.Add<UI_PopupManager>("UI Root");
         Scene.Add<CatcherPointInfo>("Point1", null, new { catcherTableIndex = 1 });
         Scene.Add<CatcherPointInfo>("Point2", null, new { catcherTableIndex = 2 });
-        manager.catcherInfoList.Add(new CatcherInfo { idx = 11, tiCatcher = 1, type = (int)CatcherInfo.eType.Normal });
-        manager.catcherInfoList.Add(new CatcherInfo { idx = 12, tiCatcher = 2, type = (int)CatcherInfo.eType.VIP });
-        manager.SetCatcherInfo(manager.GetCatcherInfo(11));
+        Manager.catcherInfoList.Add(new CatcherInfo { idx = 11, tiCatcher = 1, type = (int)CatcherInfo.eType.Normal });
+        Manager.catcherInfoList.Add(new CatcherInfo { idx = 12, tiCatcher = 2, type = (int)CatcherInfo.eType.VIP });
+        Manager.SetCatcherInfo(Manager.GetCatcherInfo(11));
     }
 
     UI_CatcherPoint Ui(int idx)
     {
-        return manager.GetCatcherPointByIdx(idx).gameObject.GetComponentInChildren<UI_CatcherPoint>();
+        return Manager.GetCatcherPointByIdx(idx).gameObject.GetComponentInChildren<UI_CatcherPoint>();
     }
 
     static string PopupText<T>() where T : Component
@@ -36,29 +33,29 @@ public class CatcherPointTests : EngineTest
     [Fact]
     public void Points_follow_their_catcher_info_and_are_found_by_idx_and_type()
     {
-        Assert.Equal(12, manager.GetCatcherInfo(CatcherInfo.eType.VIP).idx);
-        Assert.Equal("Point2", manager.GetCatcherPointByIdx(12).name);
-        Assert.Null(manager.GetCatcherPointByTableIndex(3));
-        Assert.Null(manager.GetCatcherInfo(CatcherInfo.eType.Cash_1));
+        Assert.Equal(12, Manager.GetCatcherInfo(CatcherInfo.eType.VIP).idx);
+        Assert.Equal("Point2", Manager.GetCatcherPointByIdx(12).name);
+        Assert.Null(Manager.GetCatcherPointByTableIndex(3));
+        Assert.Null(Manager.GetCatcherInfo(CatcherInfo.eType.Cash_1));
 
-        manager.SetCatcherInfo(new CatcherInfo { idx = 11, tiCatcher = 1, stTime = Now - 10, fiTime = Now + 100 });
+        Manager.SetCatcherInfo(new CatcherInfo { idx = 11, tiCatcher = 1, stTime = Now - 10, fiTime = Now + 100 });
         Assert.True(Ui(11).ingObject.activeSelf);
-        manager.SetCatcherInfo(new CatcherInfo { idx = 99, tiCatcher = 1 });
-        Assert.Null(manager.GetCatcherInfo(99));
+        Manager.SetCatcherInfo(new CatcherInfo { idx = 99, tiCatcher = 1 });
+        Assert.Null(Manager.GetCatcherInfo(99));
 
-        manager.FinishCatcherPoint(11);
+        Manager.FinishCatcherPoint(11);
         Assert.False(GameObject.Find("Point1") != null);
-        Assert.Null(manager.GetCatcherInfo(11));
+        Assert.Null(Manager.GetCatcherInfo(11));
     }
 
     [Fact]
     public void The_start_effect_holds_back_the_in_progress_look_until_it_ends()
     {
-        manager.ShowCatcherStartEffect(12);
+        Manager.ShowCatcherStartEffect(12);
         Assert.True(Ui(12).startEffectObject.activeSelf);
         Assert.True(Ui(12).startEffectParticle.isPlaying);
 
-        manager.SetCatcherInfo(new CatcherInfo { idx = 12, tiCatcher = 2, type = 1, stTime = Now - 1, fiTime = Now + 100 });
+        Manager.SetCatcherInfo(new CatcherInfo { idx = 12, tiCatcher = 2, type = 1, stTime = Now - 1, fiTime = Now + 100 });
         Assert.False(Ui(12).ingObject.activeSelf);
         for (int i = 0; i < 20; i++)
             PlayerLoop.Frame();
@@ -76,22 +73,22 @@ public class CatcherPointTests : EngineTest
         Ui(11).gameObject.SendMessage("OnClick");
         Assert.Equal("Catcher 11 (point 1) / Ready", PopupText<UI_CatcherPopup>());
 
-        manager.SelectCatcherPoint(12);
+        Manager.SelectCatcherPoint(12);
         Assert.Equal("Catcher 12 (point 2) / Ready", PopupText<UI_CatcherPopup>());
     }
 
     [Fact]
     public void Push_records_survive_a_restart_and_expired_ones_are_dropped()
     {
-        manager.AddCatcherPushInfo(1, Now + 3600, "push-1");
-        manager.AddCatcherPushInfo(2, Now - 10, "push-2");
-        manager.AddCatcherPushInfo(3, Now + 60, "push-3");
-        manager.RemoveCatcherPushInfo(3);
+        Manager.AddCatcherPushInfo(1, Now + 3600, "push-1");
+        Manager.AddCatcherPushInfo(2, Now - 10, "push-2");
+        Manager.AddCatcherPushInfo(3, Now + 60, "push-3");
+        Manager.RemoveCatcherPushInfo(3);
         Assert.True(File.Exists(Path.Combine(DataPath, "savetuningcatcherinfo.bytes")));
 
-        CatcherDataManager first = manager;
+        CatcherDataManager first = Manager;
         UnityEngine.Object.Destroy(first.gameObject);
-        CatcherDataManager restarted = manager;
+        CatcherDataManager restarted = Manager;
         Assert.NotSame(first, restarted);
         restarted.Init();
         Assert.Equal(("push-1", "", ""), (restarted.GetCatcherPushInfoToID(1), restarted.GetCatcherPushInfoToID(2), restarted.GetCatcherPushInfoToID(3)));

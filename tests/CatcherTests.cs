@@ -6,8 +6,6 @@ using Xunit;
 
 public class CatcherTests : ServerTest
 {
-    static int Now { get { return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); } }
-
     static CatcherDataManager Manager { get { return kSingletonPersistent<CatcherDataManager>.Instance; } }
 
     static UI_CatcherPoint PointUi(int tableIndex)

@@ -16,6 +16,9 @@ public abstract class EngineTest : IDisposable
     protected readonly List<string> Logs = new List<string>();
     protected readonly string DataPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
 
+    /// <summary>The clock in Unix seconds, as the server's catcher times are.</summary>
+    protected static int Now { get { return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); } }
+
     protected EngineTest()
     {
         PlayerLoop.Reset();
